@@ -133,7 +133,7 @@ namespace Cyvevia.Utils.Exchange.Modules
                 // Account codes below 3000 count as balance sheet, others as profit and loss, e.g.
                 // 1920 is balance sheet and 3000 is profit. short.Parse throws on non-numeric
                 // codes or values above 32767.
-                result.Add(new ExchangeAccountClass() { AccountNo = account.code, Name = account.name, AccountType = (short.Parse(account.code) < 3000 ? ExchangeAccountType.BalanceSheet : ExchangeAccountType.Profit) });
+                result.Add(new ExchangeAccountClass() { AccountNo = account.code, Name = account.name, AccountType = (short.Parse(account.code) < 3000 ? ExchangeAccountType.Balance : ExchangeAccountType.Income) });
             }
 
             return result;

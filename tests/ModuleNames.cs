@@ -1,0 +1,10 @@
+namespace Cyvevia.Utils.Exchange.Tests
+{
+	static class ModuleNames
+	{
+		public static readonly string[] Expected =
+		{
+			"Agresso Økonomisystem", "Demo", "Poweroffice Go", "SAF-T fil", "Tripletex", "Uni Økonomi V3", "Visma Business", "Visma Global"
+		};
+	}
+}
