@@ -1,3 +1,6 @@
+// The manager keeps AppName and the language in statics, so the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Cyvevia.Utils.Exchange.Tests
 {
 	static class ModuleNames
