@@ -1,0 +1,1 @@
+-- The server's own database; the modules read none of it.
