@@ -36,11 +36,16 @@ class SqlError(Exception):
 # ---------------------------------------------------------------- SQL dialect
 
 def translate(sql, session):
+    def schema(name):
+        name = name.strip('[]')
+        return 'main' if name.lower() == session.name.lower() else '"%s"' % name
+
     def three_part(m):
-        db = m.group(1).strip('[]')
-        return '"%s".%s' % (db, m.group(3))
+        return '%s.%s' % (schema(m.group(1)), m.group(3))
     sql = re.sub(r'(\[[^\]]+\]|\w+)\.sys\.tables\b',
-                 lambda m: '(SELECT name FROM "%s".sqlite_master WHERE type = \'table\') AS tables' % m.group(1).strip('[]'), sql, flags=re.I)
+                 lambda m: "(SELECT name, 'U' AS type FROM %s.sqlite_master WHERE type = 'table') AS tables" % schema(m.group(1)), sql, flags=re.I)
+    # LEFT is a keyword of SQLite (LEFT JOIN), so the function gets another name.
+    sql = re.sub(r'\bLEFT\s*\(', 'SQL_LEFT(', sql, flags=re.I)
     sql = re.sub(r'(\[[^\]]+\]|\b\w+)\.(\[[^\]]+\]|\w+)\.(\[[^\]]+\]|\w+)', three_part, sql)
     return sql
 
@@ -64,7 +69,7 @@ class Database:
             self.con.close()
         self.name = match[0]
         self.con = sqlite3.connect(DATABASES[self.name], check_same_thread=False)
-        self.con.create_function('LEFT', 2, left)
+        self.con.create_function('SQL_LEFT', 2, left)
         self.con.create_function('ISNULL', 2, lambda a, b: b if a is None else a)
         for other, path in DATABASES.items():
             if other != self.name:

@@ -116,5 +116,58 @@ namespace Cyvevia.Utils.Exchange.Tests
 			Assert.StartsWith("Login failed for user 'sa'.", e.Message);
 			Assert.False(Module.Connected);
 		}
+			static string ReadThrough(string Module, string Parameters, string CompanyNo, string Year)
+		{
+			StringWriter Out = new StringWriter();
+			Program.Run(new[] { "read", Module, Server + Parameters, CompanyNo, Year }, Out);
+			return Out.ToString();
+		}
+
+		[Fact]
+		public void VismaBusinessReadThroughThroughExample()
+		{
+			string Text = ReadThrough("Visma Business", "", "2", "2024");
+			Assert.Contains("  1 |  | Havbris AS", Text);
+			Assert.Contains("  2024 2024-01-01 - 2024-12-28", Text);
+			// Balance accounts carry the earlier years; a result account only the year's change.
+			Assert.Contains("  2024 2000 | IB -100000.00 | UB -100000.00", Text);
+			Assert.Contains("  2024 3000 | IB 0.00 | UB -35600.00", Text);
+			Assert.Contains("Salg 1=1 3=2", Text);
+			Assert.Contains("  3 Prosjekt: 2", Text);
+		}
+
+		[Fact]
+		public void VismaBusinessWithAnUnknownSystemDatabaseGivesTheNotFoundText()
+		{
+			StringWriter Out = new StringWriter();
+			ExchangeException e = Assert.Throws<ExchangeException>(() =>
+				Program.Run(new[] { "read", "Visma Business", Server + "SystemDatabase=finnesikke" }, Out));
+			Assert.Equal(TextManager.GetText("VismaBusinessNotFound"), e.Message);
+		}
+
+		[Fact]
+		public void VismaGlobalReadThroughWithAndWithoutSimpleCompanyList()
+		{
+			string Text = ReadThrough("Visma Global", "", "1002", "2024");
+			Assert.Contains("  1002 | 944555666 | Sørlandet Bygg AS", Text);
+			Assert.Contains("  2024 2000 | IB -50000.00 | UB -50000.00", Text);
+			Assert.Contains("  2024 3000 | IB 0.00 | UB -8600.00", Text);
+			Assert.Contains("Salg 1000=1 2000=2", Text);
+			Assert.Contains("  2000 Prosjekt: 2", Text);
+			Assert.Contains("  1001 |  | NORD", ReadThrough("Visma Global", "SimpleCompanyList=True", "1001", "2023"));
+		}
+
+		[Fact]
+		public void UniOkonomiReadThroughThroughExample()
+		{
+			string Text = ReadThrough("Uni Økonomi V3", "", "5", "2024");
+			Assert.Contains("  5 | 955666777 | Vestvind Regnskap AS", Text);
+			Assert.Contains("Regnskapsår: 2", Text);
+			// Period 0 holds the opening balance; the closing balance sums every period.
+			Assert.Contains("  2024 2000 | IB -50000.00 | UB -50000.00", Text);
+			Assert.Contains("  2024 3000 | IB 0.00 | UB -16800.00", Text);
+			Assert.Contains("Salg 1=1 2=2", Text);
+			Assert.Contains("    1 | Årsoppgjør 2024", Text);
+		}
 	}
 }
