@@ -32,14 +32,14 @@ namespace Cyvevia.Utils.Exchange.Modules
         #region Private methods
 
         /// <summary>
-        /// Every call builds its URL from the v2 base plus RequestStr, so RequestStr must start
+        /// Every call builds its URL from the v2 base on the Host parameter (tripletex.no by default) plus RequestStr, so RequestStr must start
         /// with "/" or "/path". With a session it sends Basic auth as "companyNo:token", and
         /// company "0" is used when no company is active. Any non-success status surfaces as a
         /// WebException from GetResponse.
         /// </summary>
         private JObject Send(string Method, string RequestStr)
         {
-            HttpWebRequest req = WebRequest.Create("https://tripletex.no/v2" + RequestStr) as HttpWebRequest;
+            HttpWebRequest req = WebRequest.Create("https://" + this.Parameters.GetString("Host", "tripletex.no") + "/v2" + RequestStr) as HttpWebRequest;
             req.Method = Method;
             if (!String.IsNullOrEmpty(sessionToken)) {
                 string companyNo = "0";
