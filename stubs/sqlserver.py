@@ -319,7 +319,6 @@ class Connection:
         self.db = None
         self.buffers = {}
         self.seq = {}
-        self.lock = threading.Lock()
 
     def recv_exact(self, n):
         out = b''
