@@ -59,6 +59,8 @@ namespace Cyvevia.Utils.Exchange.Modules.PowerofficeGo
                     throw new ExchangeException(string.Format("Could not retrieve client for key {0}", clientKey));
                 }
             }
+
+            _accessTokenRenewer = new Timer(OnTokenExpiredCallback, null, TimeSpan.FromMinutes(RefreshTokenDuration), TimeSpan.FromMilliseconds(-1));
         }
 
         /// <summary>
