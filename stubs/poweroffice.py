@@ -6,11 +6,10 @@ refresh of a token), and, for the client the Bearer token belongs to, the client
 ledger accounts, the trial balance at a date, the account transactions of a date range, and its
 departments, products and projects. Balances are computed from the vouchers: a balance account
 sums every posting up to the date, a result account (3000 and up) those of the date's year."""
-import base64, json, os, secrets, ssl, sys, urllib.parse
-from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+import base64, secrets, sys, urllib.parse
+from web import JsonHandler, load, serve
 
-HERE = os.path.dirname(os.path.abspath(__file__))
-DATA = json.load(open(os.path.join(HERE, 'poweroffice.json'), encoding='utf-8'))
+DATA = load('poweroffice.json')
 TOKENS = {}  # access or refresh token -> client
 
 
@@ -37,15 +36,7 @@ def trial_balance(client, date):
     return result
 
 
-class Handler(BaseHTTPRequestHandler):
-    def answer(self, status, body):
-        data = json.dumps(body).encode('utf-8')
-        self.send_response(status)
-        self.send_header('Content-Type', 'application/json; charset=utf-8')
-        self.send_header('Content-Length', str(len(data)))
-        self.end_headers()
-        self.wfile.write(data)
-
+class Handler(JsonHandler):
     def do_POST(self):
         body = self.rfile.read(int(self.headers.get('Content-Length', 0))).decode('ascii')
         form = dict(urllib.parse.parse_qsl(body))
@@ -87,18 +78,6 @@ class Handler(BaseHTTPRequestHandler):
             return self.answer(404, {'success': 'false'})
         self.answer(200, {'data': data, 'success': 'true'})
 
-    def log_message(self, fmt, *args):
-        sys.stderr.write((fmt % args) + '\n')
-
-
-def main():
-    port = int(sys.argv[1])
-    server = ThreadingHTTPServer(('127.0.0.1', port), Handler)
-    context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
-    context.load_cert_chain(os.path.join(HERE, 'run', 'localhost.crt'), os.path.join(HERE, 'run', 'localhost.key'))
-    server.socket = context.wrap_socket(server.socket, server_side=True)
-    server.serve_forever()
-
 
 if __name__ == '__main__':
-    main()
+    serve(Handler, int(sys.argv[1]))

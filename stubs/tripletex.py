@@ -5,23 +5,14 @@ employee tokens) and delete, companies with login access, ledger accounts, the l
 range (opening and closing balance per account, and postings when the fields ask), annual
 accounts and the lists of customers, departments, employees, products, projects and suppliers.
 Basic authentication companyId:token is checked on every other call."""
-import base64, datetime, json, os, secrets, ssl, sys, urllib.parse
-from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+import base64, secrets, sys, urllib.parse
+from web import JsonHandler, load, serve
 
-HERE = os.path.dirname(os.path.abspath(__file__))
-DATA = json.load(open(os.path.join(HERE, 'tripletex.json'), encoding='utf-8'))
+DATA = load('tripletex.json')
 SESSIONS = {}  # token -> expiry
 
 
-class Handler(BaseHTTPRequestHandler):
-    def answer(self, status, body):
-        data = json.dumps(body).encode('utf-8')
-        self.send_response(status)
-        self.send_header('Content-Type', 'application/json; charset=utf-8')
-        self.send_header('Content-Length', str(len(data)))
-        self.end_headers()
-        self.wfile.write(data)
-
+class Handler(JsonHandler):
     def company(self):
         auth = self.headers.get('Authorization', '')
         if not auth.startswith('Basic '):
@@ -88,18 +79,6 @@ class Handler(BaseHTTPRequestHandler):
             return self.answer(200, {'values': company['lists'][name]})
         self.answer(404, {'status': 404})
 
-    def log_message(self, fmt, *args):
-        sys.stderr.write((fmt % args) + '\n')
-
-
-def main():
-    port = int(sys.argv[1])
-    server = ThreadingHTTPServer(('127.0.0.1', port), Handler)
-    context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
-    context.load_cert_chain(os.path.join(HERE, 'run', 'localhost.crt'), os.path.join(HERE, 'run', 'localhost.key'))
-    server.socket = context.wrap_socket(server.socket, server_side=True)
-    server.serve_forever()
-
 
 if __name__ == '__main__':
-    main()
+    serve(Handler, int(sys.argv[1]))

@@ -1,4 +1,9 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Windows.Forms;
 using Cyvevia.Utils.Exchange.Example;
 using Cyvevia.Utils.Exchange.Exceptions;
 using Cyvevia.Utils.Exchange.Interfaces;
@@ -66,6 +71,93 @@ namespace Cyvevia.Utils.Exchange.Tests
 			ExchangeException e = Assert.Throws<ExchangeException>(() => Module.Connect(Poweroffice + "ClientKey=klient-nokkel-1;ClientKey2=feil"));
 			Assert.Equal("Could not retrieve client for key feil", e.Message);
 			Assert.False(Module.Connected);
+		}
+
+		/// <summary>
+		/// Answers the login form that the next Connect shows, as a user does: Paste gets the
+		/// sign-in address the form gives and returns what to paste, or null to cancel.
+		/// </summary>
+		static void OnLoginForm(Func<string, string> Paste)
+		{
+			EventHandler Handler = null;
+			Handler = (Sender, Args) =>
+			{
+				LoginForm Form = Application.OpenForms.OfType<LoginForm>().FirstOrDefault(f => f.Visible);
+				if (Form == null)
+					return;
+				Application.Idle -= Handler;
+				TextBox[] Boxes = Form.Controls.OfType<TextBox>().ToArray();
+				string Text = Paste(Boxes[0].Text);
+				if (Text == null)
+					Form.CancelButton.PerformClick();
+				else
+				{
+					Boxes[1].Text = Text;
+					Form.AcceptButton.PerformClick();
+				}
+			};
+			Application.Idle += Handler;
+		}
+
+		/// <summary>
+		/// Opens the sign-in address at the stand-in, signs in there and gives the address it
+		/// redirects to, which holds the one-time code.
+		/// </summary>
+		static string SignIn(string Address, string Username, string Password)
+		{
+			Assert.Contains("name=\"password\"", new WebClient().DownloadString(Address));
+			HttpWebRequest Request = (HttpWebRequest)WebRequest.Create(Address);
+			Request.Method = "POST";
+			Request.AllowAutoRedirect = false;
+			Request.ContentType = "application/x-www-form-urlencoded";
+			byte[] Body = Encoding.UTF8.GetBytes(new Uri(Address).Query.Substring(1) + "&username=" + Uri.EscapeDataString(Username) + "&password=" + Uri.EscapeDataString(Password));
+			using (Stream Stream = Request.GetRequestStream())
+				Stream.Write(Body, 0, Body.Length);
+			using (WebResponse Response = Request.GetResponse())
+				return Response.Headers["Location"];
+		}
+
+		[Fact]
+		public void EAccountingReadThroughThroughExampleSigningInWithTheRedirectAddress()
+		{
+			OnLoginForm(Address => SignIn(Address, "regnskap@fjordlys.no", "Fjordlys1"));
+			StringWriter Out = new StringWriter();
+			Program.Run(new[] { "read", "eAccounting", "ApiHost=localhost:14433;IdentityHost=localhost:14433", "", "2024" }, Out);
+			string Text = Out.ToString();
+			Assert.Contains("   | 934567890 | Fjordlys Interiør AS", Text);
+			// 2023 opens from the opening balances, 2024 from the balances of 2023-12-31.
+			Assert.Contains("  2024 1920 | IB 22000.00 | UB 30000.00", Text);
+			Assert.Contains("    2024-04-02 4000 2000.00 Varekjøp", Text);
+			Assert.Contains("    cc1-20 | Nettbutikk", Text);
+		}
+
+		[Fact]
+		public void UniEconomyReadThroughThroughExampleSigningInWithTheCode()
+		{
+			OnLoginForm(Address => SignIn(Address, "bruker@nordlys.no", "Nordlys1").Split('=', '&')[1]);
+			StringWriter Out = new StringWriter();
+			Program.Run(new[] { "read", "Uni Economy", "ApiHost=localhost:14434;IdentityHost=localhost:14434", "1", "2024" }, Out);
+			string Text = Out.ToString();
+			Assert.Contains("  2 | 956789012 | Sørlys Bygg AS", Text);
+			Assert.DoesNotContain("Skjult konto", Text);
+			// The stand-in evaluated the statistics query: period 0 and earlier years open the year.
+			Assert.Contains("  2024 1920 | IB 34000.00 | UB 49000.00", Text);
+			Assert.Contains("  2024 3000 | IB 0.00 | UB -9000.00", Text);
+			Assert.Contains("Faktura 1002 1000=1 5000=51", Text);
+			Assert.Contains("  5000 Kjede: 1", Text);
+		}
+
+		[Fact]
+		public void CancellingTheLoginFormLeavesTheModulesDisconnected()
+		{
+			foreach (IExchangeServerModule Module in new IExchangeServerModule[] { new EAccountingModuleClass(), new UniEconomyModuleClass() })
+			{
+				OnLoginForm(Address => null);
+				Module.Connect("IdentityHost=localhost:14433");
+				Assert.False(Module.Connected);
+				ExchangeException e = Assert.Throws<ExchangeException>(() => Module.ReadCompanies());
+				Assert.Equal(TextManager.GetText("NotLoggedIn"), e.Message);
+			}
 		}
 	}
 }

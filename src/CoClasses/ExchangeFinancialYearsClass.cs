@@ -37,6 +37,14 @@ namespace Cyvevia.Utils.Exchange.CoClasses
 		}
 
 		/// <summary>
+		/// A year named by the year it starts in.
+		/// </summary>
+		public IExchangeFinancialYear Add(DateTime StartDate, DateTime EndDate)
+		{
+			return Add(StartDate.Year, StartDate, EndDate);
+		}
+
+		/// <summary>
 		/// Sorts by year, newest first.
 		/// </summary>
 		public void Sort()

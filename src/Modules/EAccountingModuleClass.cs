@@ -87,7 +87,7 @@ namespace Cyvevia.Utils.Exchange.Modules
             int TotalPages = 1;
             do
             {
-                var Response = Send("GET", ApiServiceHost, RequestStr + "&$page=" + PageNo);
+                var Response = Send("GET", Parameters.GetString("ApiHost", ApiServiceHost), RequestStr + "&$page=" + PageNo);
                 Handler(Response);
                 PageNo++;
 
@@ -110,13 +110,14 @@ namespace Cyvevia.Utils.Exchange.Modules
         {
             if (!Connected)
             {
-                var authToken = EAccountingLoginForm.Execute();
+                this.Parameters.FromString(Parameters);
+                var authToken = EAccountingLoginForm.Execute(this.Parameters.GetString("IdentityHost", IdentityServiceHost));
 
                 if( !string.IsNullOrEmpty( authToken ) )
                 {
                     // The client id and secret are joined as "id:secret" so that Send encodes them
                     // as Basic credentials.
-                    var response = Send("POST", IdentityServiceHost, "/connect/token", $"{ClientId}:{ClientSecret}", $"grant_type=authorization_code&code={authToken}&redirect_uri={RedirectUri}");
+                    var response = Send("POST", this.Parameters.GetString("IdentityHost", IdentityServiceHost), "/connect/token", $"{ClientId}:{ClientSecret}", $"grant_type=authorization_code&code={authToken}&redirect_uri={RedirectUri}");
                     if (response["access_token"] != null)
                     {
                         accessToken = response["access_token"].ToString();

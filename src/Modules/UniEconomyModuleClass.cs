@@ -24,7 +24,7 @@ namespace Cyvevia.Utils.Exchange.Modules
         {
             // Relative paths are appended to the API root, so RequestStr should not start with a
             // slash or the URL gets a double slash.
-            var request = WebRequest.Create("https://unieconomy.no/api/" + RequestStr) as HttpWebRequest;
+            var request = WebRequest.Create("https://" + Parameters.GetString("ApiHost", ApiServiceHost) + "/api/" + RequestStr) as HttpWebRequest;
             request.Method = Method;
 
             // Auth headers are added only once a token exists, so calls before Connect go out
@@ -93,11 +93,12 @@ namespace Cyvevia.Utils.Exchange.Modules
         {
             if (!Connected)
             {
-                string code = UniEconomyLoginForm.Execute();
+                this.Parameters.FromString(Parameters);
+                string code = UniEconomyLoginForm.Execute(this.Parameters.GetString("IdentityHost", IdentityServiceHost));
 
                 if (!string.IsNullOrEmpty(code))
                 {
-                    HttpWebRequest request = WebRequest.Create("https://login.unieconomy.no/connect/token") as HttpWebRequest;
+                    HttpWebRequest request = WebRequest.Create("https://" + this.Parameters.GetString("IdentityHost", IdentityServiceHost) + "/connect/token") as HttpWebRequest;
                     request.Method = "POST";
                     request.ContentType = "application/x-www-form-urlencoded;charset=UTF-8";
 
