@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -71,6 +72,45 @@ namespace Cyvevia.Utils.Exchange.Tests
 			ExchangeException e = Assert.Throws<ExchangeException>(() => Module.Connect(Poweroffice + "ClientKey=klient-nokkel-1;ClientKey2=feil"));
 			Assert.Equal("Could not retrieve client for key feil", e.Message);
 			Assert.False(Module.Connected);
+		}
+
+		/// <summary>
+		/// Runs the example program as its own process: the web service proxies take their
+		/// addresses from the program's configuration (Example.exe.config), which Mono reads for
+		/// the program that was started, not for a test assembly.
+		/// </summary>
+		static string RunExample(params string[] Args)
+		{
+			ProcessStartInfo Start = new ProcessStartInfo("mono", "Example.exe " + string.Join(" ", Args.Select(a => "\"" + a + "\"")))
+			{
+				WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+				UseShellExecute = false,
+				RedirectStandardOutput = true
+			};
+			using (Process Example = Process.Start(Start))
+			{
+				string Text = Example.StandardOutput.ReadToEnd();
+				Example.WaitForExit();
+				return Text;
+			}
+		}
+
+		[Fact]
+		public void TwentyFourSevenOfficeReadThroughThroughExampleSwitchesTheIdentity()
+		{
+			string Text = RunExample("read", "24SevenOffice", "Username=regnskap@sirius.no;Password=Sirius2024", "31001", "2024");
+			Assert.Contains("  31002 |  | Vega Transport AS", Text);
+			// Opening balances are those of 2023-12-31, which the stand-in computed from its vouchers.
+			Assert.Contains("  2024 1920 | IB 53000.00 | UB 73000.00", Text);
+			Assert.Contains("Salg 1=2 2=500 101=K2", Text);
+			Assert.Contains("    K1 | Kjede Vest", Text);
+			Assert.Contains("Frakt 1=9", RunExample("read", "24SevenOffice", "Username=regnskap@sirius.no;Password=Sirius2024", "31002", "2024"));
+		}
+
+		[Fact]
+		public void TwentyFourSevenOfficeWithAWrongPasswordFailsWithTheModulesError()
+		{
+			Assert.Equal("Feil: " + TextManager.GetText("InvalidUsernameOrPassword"), RunExample("read", "24SevenOffice", "Username=regnskap@sirius.no;Password=feil").Trim());
 		}
 
 		/// <summary>

@@ -390,4 +390,133 @@ namespace Cyvevia.Utils.Exchange.TwentyFourSevenOffice.TransactionService {
             }
         }
     }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3190.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="TransactionServiceSoap", Namespace="http://24sevenoffice.com/webservices/economy/accounting/")]
+    public partial class TransactionService : System.Web.Services.Protocols.SoapHttpClientProtocol {
+        
+        /// <remarks/>
+        public TransactionService() {
+            this.Url = global::Cyvevia.Utils.Exchange.Properties.Settings.Default.Cyvevia_Utils_Exchange_TwentyFourSevenOffice_TransactionService_TransactionService;
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://24sevenoffice.com/webservices/economy/accounting/GetTransactions", RequestNamespace="http://24sevenoffice.com/webservices/economy/accounting/", ResponseNamespace="http://24sevenoffice.com/webservices/economy/accounting/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
+        public Transaction[] GetTransactions(TransactionSearchParameters searchParams) {
+            object[] results = this.Invoke("GetTransactions", new object[] {
+                        searchParams});
+            return ((Transaction[])(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://24sevenoffice.com/webservices/economy/accounting/GetUserDefinedDimensions", RequestNamespace="http://24sevenoffice.com/webservices/economy/accounting/", ResponseNamespace="http://24sevenoffice.com/webservices/economy/accounting/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
+        public Dimension[] GetUserDefinedDimensions() {
+            object[] results = this.Invoke("GetUserDefinedDimensions", new object[0]);
+            return ((Dimension[])(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://24sevenoffice.com/webservices/economy/accounting/GetUserDefinedDimensionValues", RequestNamespace="http://24sevenoffice.com/webservices/economy/accounting/", ResponseNamespace="http://24sevenoffice.com/webservices/economy/accounting/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
+        public Dimension[] GetUserDefinedDimensionValues(int typeId) {
+            object[] results = this.Invoke("GetUserDefinedDimensionValues", new object[] {
+                        typeId});
+            return ((Dimension[])(results[0]));
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3190.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://24sevenoffice.com/webservices/economy/accounting/")]
+    public partial class Transaction {
+        
+        /// <remarks/>
+        public int SequenceNo { get; set; }
+        
+        /// <remarks/>
+        public System.DateTime Date { get; set; }
+        
+        /// <remarks/>
+        public int Period { get; set; }
+        
+        /// <remarks/>
+        public int AccountNo { get; set; }
+        
+        /// <remarks/>
+        public decimal Amount { get; set; }
+        
+        /// <remarks/>
+        public string Comment { get; set; }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
+        public Dimension[] Dimensions { get; set; }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3190.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://24sevenoffice.com/webservices/economy/accounting/")]
+    public partial class Dimension {
+        
+        /// <remarks/>
+        public int TypeId { get; set; }
+        
+        /// <remarks/>
+        public string Value { get; set; }
+        
+        /// <remarks/>
+        public string Name { get; set; }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3190.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://24sevenoffice.com/webservices/economy/accounting/")]
+    public enum DateSearchParameters {
+        
+        /// <remarks/>
+        EntryDate,
+        
+        /// <remarks/>
+        DateChangedUTC,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3190.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://24sevenoffice.com/webservices/economy/accounting/")]
+    public enum TransactionSystemType {
+        
+        /// <remarks/>
+        Manual,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3190.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://24sevenoffice.com/webservices/economy/accounting/")]
+    public partial class TransactionType {
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3190.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://24sevenoffice.com/webservices/economy/accounting/")]
+    public partial class AggregatedData {
+    }
 }
