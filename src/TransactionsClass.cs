@@ -8,5 +8,10 @@ namespace Cyvevia.Utils.Exchange
     public class TransactionsClass
     {
         public List<TransactionClass> Items = new List<TransactionClass>();
+
+        public IEnumerator<TransactionClass> GetEnumerator()
+        {
+            return Items.GetEnumerator();
+        }
     }
 }

@@ -9,28 +9,14 @@ is the one served, and SetIdentityById switches its client. The balance service 
 Authentication header instead. Balances at a date are computed from the vouchers: a balance
 account sums every posting up to the date, a result account (3000 and up) those of its year."""
 import hashlib, secrets, sys
-import xml.etree.ElementTree as ET
-from xml.sax.saxutils import escape
-from web import JsonHandler, load, serve
+from web import SoapHandler, load, serve
 
 DATA = load('twentyfourseven.json')
-SOAP = 'http://schemas.xmlsoap.org/soap/envelope/'
 SESSION = {}  # the session signed in last: id and client
 
 
 def hashed(password):
     return hashlib.md5(password.encode('utf-16-le')).hexdigest()
-
-
-def xml(name, value):
-    """An element: a dict gives children, a list gives (item name, value) pairs, else text."""
-    if isinstance(value, dict):
-        inner = ''.join(xml(k, v) for k, v in value.items())
-    elif isinstance(value, list):
-        inner = ''.join(xml(k, v) for k, v in value)
-    else:
-        inner = escape(str(value).lower() if isinstance(value, bool) else str(value))
-    return '<%s>%s</%s>' % (name, inner, name)
 
 
 def postings(client, start='0000', end='9999'):
@@ -93,30 +79,8 @@ def answer(operation, args, header):
     raise ValueError('Unknown operation ' + operation)
 
 
-def leaves(element):
-    """Every leaf below element by its local name."""
-    return {e.tag.split('}')[-1]: e.text or '' for e in element.iter() if len(e) == 0}
-
-
-class Handler(JsonHandler):
-    def do_POST(self):
-        envelope = ET.fromstring(self.rfile.read(int(self.headers.get('Content-Length', 0))))
-        call = envelope.find('{%s}Body' % SOAP)[0]
-        header = envelope.find('{%s}Header' % SOAP)
-        namespace, operation = call.tag[1:].split('}')
-        try:
-            result = answer(operation, leaves(call), leaves(header) if header is not None else {})
-            body = '<%sResponse xmlns="%s">%s</%sResponse>' % (operation, namespace, '' if result is None else xml(operation + 'Result', result), operation)
-            status = 200
-        except (ValueError, KeyError, StopIteration) as e:
-            body = '<soap:Fault><faultcode>soap:Server</faultcode><faultstring>%s</faultstring></soap:Fault>' % escape(str(e) or type(e).__name__)
-            status = 500
-        data = ('<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="%s"><soap:Body>%s</soap:Body></soap:Envelope>' % (SOAP, body)).encode('utf-8')
-        self.send_response(status)
-        self.send_header('Content-Type', 'text/xml; charset=utf-8')
-        self.send_header('Content-Length', str(len(data)))
-        self.end_headers()
-        self.wfile.write(data)
+class Handler(SoapHandler):
+    call = staticmethod(answer)
 
 
 if __name__ == '__main__':

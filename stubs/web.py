@@ -1,7 +1,9 @@
-"""What the HTTPS stand-ins on localhost share: a JSON answering request handler, the server with
-the certificate that stubs/start makes, and an OAuth identity server (authorization code flow) for
-the modules that sign in through a login form."""
+"""What the HTTPS stand-ins on localhost share: a JSON answering request handler, a SOAP 1.1
+answering one, the server with the certificate that stubs/start makes, and an OAuth identity server
+(authorization code flow) for the modules that sign in through a login form."""
 import base64, html, json, os, secrets, ssl, sys, urllib.parse
+import xml.etree.ElementTree as ET
+from xml.sax.saxutils import escape
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 
 HERE = os.path.dirname(os.path.abspath(__file__))
@@ -28,6 +30,50 @@ class JsonHandler(BaseHTTPRequestHandler):
 
     def log_message(self, fmt, *args):
         sys.stderr.write((fmt % args) + '\n')
+
+
+SOAP = 'http://schemas.xmlsoap.org/soap/envelope/'
+
+
+def xml(name, value):
+    """An element: a dict gives children, a list gives (item name, value) pairs, else text."""
+    if isinstance(value, dict):
+        inner = ''.join(xml(k, v) for k, v in value.items())
+    elif isinstance(value, list):
+        inner = ''.join(xml(k, v) for k, v in value)
+    else:
+        inner = escape(str(value).lower() if isinstance(value, bool) else str(value))
+    return '<%s>%s</%s>' % (name, inner, name)
+
+
+def leaves(element):
+    """Every leaf below element by its local name."""
+    return {e.tag.split('}')[-1]: e.text or '' for e in element.iter() if len(e) == 0}
+
+
+class SoapHandler(JsonHandler):
+    """Answers SOAP 1.1 document/literal calls: call(operation, arguments, header) gives the
+    result (None for none), which goes back as operationResult in operationResponse, in the
+    namespace of the call; a ValueError goes back as a fault."""
+
+    def do_POST(self):
+        envelope = ET.fromstring(self.rfile.read(int(self.headers.get('Content-Length', 0))))
+        call = envelope.find('{%s}Body' % SOAP)[0]
+        header = envelope.find('{%s}Header' % SOAP)
+        namespace, operation = call.tag[1:].split('}')
+        try:
+            result = self.call(operation, leaves(call), leaves(header) if header is not None else {})
+            body = '<%sResponse xmlns="%s">%s</%sResponse>' % (operation, namespace, '' if result is None else xml(operation + 'Result', result), operation)
+            status = 200
+        except (ValueError, KeyError, StopIteration) as e:
+            body = '<soap:Fault><faultcode>soap:Server</faultcode><faultstring>%s</faultstring></soap:Fault>' % escape(str(e) or type(e).__name__)
+            status = 500
+        data = ('<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="%s"><soap:Body>%s</soap:Body></soap:Envelope>' % (SOAP, body)).encode('utf-8')
+        self.send_response(status)
+        self.send_header('Content-Type', 'text/xml; charset=utf-8')
+        self.send_header('Content-Length', str(len(data)))
+        self.end_headers()
+        self.wfile.write(data)
 
 
 class Identity:

@@ -7,7 +7,7 @@ namespace Cyvevia.Utils.Exchange.Tests
 	{
 		public static readonly string[] Expected =
 		{
-			"24SevenOffice", "Agresso Økonomisystem", "Demo", "DI-Regnskap", "eAccounting", "Poweroffice Go", "SAF-T fil", "Tripletex", "Uni Economy", "Uni Økonomi V3", "Visma Business", "Visma Global"
+			"24SevenOffice", "Agresso Økonomisystem", "Demo", "DI-Regnskap", "eAccounting", "Poweroffice Go", "SAF-T fil", "Tripletex", "Uni Economy", "Uni Økonomi V3", "Visma Business", "Visma Global", "Xledger"
 		};
 	}
 }

@@ -113,6 +113,32 @@ namespace Cyvevia.Utils.Exchange.Tests
 			Assert.Equal("Feil: " + TextManager.GetText("InvalidUsernameOrPassword"), RunExample("read", "24SevenOffice", "Username=regnskap@sirius.no;Password=feil").Trim());
 		}
 
+		const string Xledger = "Server=localhost:14436;Username=okonomi@polaris.no;EntityCode=7000;";
+
+		[Fact]
+		public void XledgerReadThroughThroughExampleGivesTheSameWithSplitDownload()
+		{
+			StringWriter Out = new StringWriter();
+			Program.Run(new[] { "read", "Xledger", Xledger + "Password=Polaris#1", "7001", "2024" }, Out);
+			string Text = Out.ToString();
+			Assert.Contains("  7002 | 967654321 | Polaris Eiendom AS", Text);
+			// The newest name of the repeated account code wins.
+			Assert.Contains("  1920 | Bankinnskudd | Balance", Text);
+			Assert.Contains("  2024 1500 | IB 15000.00 | UB 39000.00", Text);
+			Assert.Contains("Husleie mai d98f6455c84409b34cf152c7eb31ae=1e2a9022224a2b8c3d0000000000c2", Text);
+			Assert.Contains("    2f3b0133334b3c9d4e0000000000d1 | Kaiutbygging", Text);
+			StringWriter Split = new StringWriter();
+			Program.Run(new[] { "read", "Xledger", Xledger + "Password=Polaris#1;SplitDownload=true", "7001", "2024" }, Split);
+			Assert.Equal(Text, Split.ToString());
+		}
+
+		[Fact]
+		public void XledgerWithAWrongPasswordFailsWithTheModulesError()
+		{
+			ExchangeException e = Assert.Throws<ExchangeException>(() => Program.Run(new[] { "read", "Xledger", Xledger + "Password=feil", "7001", "2024" }, new StringWriter()));
+			Assert.Equal(TextManager.GetText("XLedgerInvalidUserAccess"), e.Message);
+		}
+
 		/// <summary>
 		/// Answers the login form that the next Connect shows, as a user does: Paste gets the
 		/// sign-in address the form gives and returns what to paste, or null to cancel.

@@ -59,18 +59,15 @@ namespace Cyvevia.Utils.Exchange.Modules
                 ProxyCredentialType = HttpProxyCredentialType.None,
             };
 
-            var BasicHttpMessageSecurity = new BasicHttpMessageSecurity
-            {
-                ClientCredentialType = BasicHttpMessageCredentialType.UserName,
-                AlgorithmSuite = System.ServiceModel.Security.SecurityAlgorithmSuite.Default
-            };
-
+            // Mono's BasicHttpMessageSecurity has no public constructor, so the message settings
+            // go on the one that BasicHttpSecurity makes.
             BasicHttpSecurity BasicHttpSecurity = new BasicHttpSecurity
             {
                 Mode = BasicHttpSecurityMode.Transport,
                 Transport = TransportSecurity,
-                Message = BasicHttpMessageSecurity
             };
+            BasicHttpSecurity.Message.ClientCredentialType = BasicHttpMessageCredentialType.UserName;
+            BasicHttpSecurity.Message.AlgorithmSuite = System.ServiceModel.Security.SecurityAlgorithmSuite.Default;
 
             var binding = new BasicHttpBinding
             {
