@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Globalization;
 using System.IO;
 using Cyvevia.Utils.Exchange;
@@ -45,11 +46,14 @@ namespace Cyvevia.Utils.Exchange.Example
 				case "saft-read":
 					SaftRead(args[1], Out);
 					break;
+				case "penneo":
+					Penneo(args[1], args[2], args[3], args[4], args[5], Out);
+					break;
 				case "saft-write":
 					SaftWrite(args[1], args[2], args[3], int.Parse(args[4]), args[5], Manager, Out);
 					break;
 				default:
-					Out.WriteLine("Bruk: Example modules | read MODUL PARAMETRE [FIRMANR [ÅR]] | saft-read FIL | saft-write MODUL PARAMETRE FIRMANR ÅR FIL");
+					Out.WriteLine("Bruk: Example modules | read MODUL PARAMETRE [FIRMANR [ÅR]] | saft-read FIL | saft-write MODUL PARAMETRE FIRMANR ÅR FIL | penneo PARAMETRE TITTEL PDFFIL SIGNERER EPOST");
 					break;
 			}
 		}
@@ -186,6 +190,56 @@ namespace Cyvevia.Utils.Exchange.Example
 				for (int o = 0; o < Collection[i].Count; o++)
 					Out.WriteLine("    {0} | {1}", Collection[i][o].ObjectId, Collection[i][o].Name);
 			}
+		}
+
+		/// <summary>
+		/// Sends a case file with one signable document and one signer to Penneo, lists the
+		/// example's case files, downloads the document beside the PDF file and deletes the case
+		/// file again. Parameters: Username, Password and Server.
+		/// </summary>
+		public static void Penneo(string ParameterText, string Title, string PdfFile, string SignerName, string SignerEmail, TextWriter Out)
+		{
+			Modules.Parameters Parameters = new Modules.Parameters();
+			Parameters.FromString(ParameterText);
+			IExchangePenneoManager Manager = new ExchangePenneoManagerClass();
+			Manager.Connect(Parameters.GetString("Username"), Parameters.GetString("Password"), Parameters.GetString("Server"));
+
+			IExchangePenneoCaseFile CaseFile = Manager.NewCaseFile();
+			CaseFile.AppName = "Example";
+			CaseFile.AppVersion = "1.0";
+			CaseFile.Title = Title;
+			CaseFile.MetaData.Add("Kilde", PdfFile);
+			IExchangePenneoDocument Document = CaseFile.Documents.Add();
+			Document.Title = Title;
+			Document.PdfFile = PdfFile;
+			Document.Signable = true;
+			IExchangePenneoSigner Signer = CaseFile.Signers.Add();
+			Signer.Name = SignerName;
+			Signer.Email = SignerEmail;
+			Signer.EmailSubject = "Dokument til signering: " + Title;
+			Signer.EmailText = "Hei " + SignerName + ", vennligst signer dokumentet.";
+			CaseFile.Send();
+			Out.WriteLine("Sendt: {0}", Title);
+
+			IExchangePenneoCaseFiles CaseFiles = Manager.Inventory("Example", "1.0");
+			Out.WriteLine("Saksmapper: {0}", CaseFiles.Count);
+			for (int i = 0; i < CaseFiles.Count; i++)
+			{
+				IExchangePenneoCaseFile Item = CaseFiles[i];
+				Out.WriteLine("  {0} | {1} | {2} | Kilde={3}", Item.Title, Item.Status, Item.Created.ToXml(), Item.MetaData["Kilde"]);
+				for (int d = 0; d < Item.Documents.Count; d++)
+					Out.WriteLine("    Dokument: {0} | {1}", Item.Documents[d].Title, Item.Documents[d].Status);
+				for (int s = 0; s < Item.Signers.Count; s++)
+					Out.WriteLine("    Signerer: {0} <{1}> | {2}", Item.Signers[s].Name, Item.Signers[s].Email, Item.Signers[s].Status);
+			}
+
+			IExchangePenneoCaseFile Sent = CaseFiles[CaseFiles.Count - 1];
+			string FileName = Path.ChangeExtension(PdfFile, ".nedlastet.pdf");
+			Sent.Documents[0].Download(FileName);
+			Out.WriteLine("Lastet ned: {0} ({1} byte, lik PDF-filen: {2})", FileName, new FileInfo(FileName).Length,
+				((IStructuralEquatable)File.ReadAllBytes(FileName)).Equals(File.ReadAllBytes(PdfFile), System.Collections.Generic.EqualityComparer<byte>.Default));
+			Sent.Delete();
+			Out.WriteLine("Slettet: {0} | Saksmapper igjen: {1}", Sent.Status, Manager.Inventory("Example", "1.0").Count);
 		}
 
 		/// <summary>

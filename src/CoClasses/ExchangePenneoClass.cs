@@ -52,7 +52,7 @@ namespace Cyvevia.Utils.Exchange.CoClasses
 			Id = PenneoCaseFile.Id.Value;
 			Title = PenneoCaseFile.Title;
 			created = PenneoCaseFile.Created;
-			status = PenneoCaseFile.GetStatus();
+			status = (Interfaces.ExchangePenneoCaseFileStatus)PenneoCaseFile.GetStatus();
 			SensitiveData = PenneoCaseFile.SensitiveData;
 
 			// Run before the collections are built; it moves the reserved keys into their own
@@ -264,7 +264,7 @@ namespace Cyvevia.Utils.Exchange.CoClasses
 			Title = PenneoDocument.Title;
 			PdfFile = PenneoDocument.PdfFile;
 			Signable = PenneoDocument.Signable;
-			status = PenneoDocument.GetStatus();
+			status = (Interfaces.ExchangePenneoDocumentStatus)PenneoDocument.GetStatus();
 		}
 
 		public void Validate()
