@@ -487,9 +487,6 @@ namespace Cyvevia.Utils.Exchange.TwentyFourSevenOffice.TransactionService {
         
         /// <remarks/>
         EntryDate,
-        
-        /// <remarks/>
-        DateChangedUTC,
     }
     
     /// <remarks/>
