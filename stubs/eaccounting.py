@@ -7,7 +7,7 @@ vouchers; a result account counts only its fiscal year), the vouchers of a year 
 centres with items and projects. Lists are paged with $page and $pagesize, and Meta gives
 TotalNumberOfPages."""
 import math, re, sys
-from web import Identity, SignedInHandler, load, serve
+from web import Identity, SignedInHandler, balances, load, serve
 
 DATA = load('eaccounting.json')
 
@@ -19,14 +19,12 @@ def rows():
             yield date, account, amount
 
 
-def balances(date):
+def account_balances(date):
     year = next(y for y in DATA['fiscalYears'] if y[0] <= date <= y[1])
-    result = []
-    for account, name in DATA['accounts']:
-        balance = 0 if int(account) >= 3000 else sum(a for n, a in DATA['openingBalances'] if n == account)
-        balance += sum(a for d, n, a in rows() if n == account and d <= date and (int(account) < 3000 or d >= year[0]))
-        result.append({'AccountNumber': int(account), 'AccountName': name, 'Balance': balance})
-    return result
+    sums, opening = balances(rows(), date, year[0]), dict(DATA['openingBalances'])
+    return [{'AccountNumber': int(account), 'AccountName': name,
+             'Balance': (0 if int(account) >= 3000 else opening.get(account, 0)) + sums.get(account, 0)}
+            for account, name in DATA['accounts']]
 
 
 def vouchers(year):
@@ -51,7 +49,7 @@ class Handler(SignedInHandler):
         elif path == '/v2/fiscalyears/openingbalances':
             data = [{'Number': int(n), 'Balance': b} for n, b in DATA['openingBalances']]
         elif path.startswith('/v2/accountbalances/'):
-            data = balances(path.rsplit('/', 1)[1])
+            data = account_balances(path.rsplit('/', 1)[1])
         elif path == '/v2/vouchers':
             data = vouchers(re.fullmatch(r'year\(VoucherDate\) eq (\d+)', q.get('$filter', '')).group(1))
         elif path == '/v2/costcenters':

@@ -7,7 +7,7 @@ ledger accounts, the trial balance at a date, the account transactions of a date
 departments, products and projects. Balances are computed from the vouchers: a balance account
 sums every posting up to the date, a result account (3000 and up) those of the date's year."""
 import base64, secrets, sys, urllib.parse
-from web import JsonHandler, load, serve
+from web import JsonHandler, balances, load, serve
 
 DATA = load('poweroffice.json')
 TOKENS = {}  # access or refresh token -> client
@@ -28,18 +28,15 @@ def postings(client):
 
 
 def trial_balance(client, date):
-    result = []
-    for code, name in client['accounts']:
-        balance = sum(float(p['amount']) for p in postings(client) if p['accountCode'] == code and p['date'] <= date
-                      and (int(code) < 3000 or p['date'][:4] == date[:4]))
-        result.append({'accountCode': code, 'accountName': name, 'balance': '%.2f' % balance, 'budget': '0.00'})
-    return result
+    rows = ((day, account, amount) for number, day, text, lines in client['vouchers'] for account, amount, *dimensions in lines)
+    sums = balances(rows, date)
+    return [{'accountCode': code, 'accountName': name, 'balance': '%.2f' % sums.get(code, 0), 'budget': '0.00'}
+            for code, name in client['accounts']]
 
 
 class Handler(JsonHandler):
     def do_POST(self):
-        body = self.rfile.read(int(self.headers.get('Content-Length', 0))).decode('ascii')
-        form = dict(urllib.parse.parse_qsl(body))
+        form = self.form()
         if urllib.parse.urlparse(self.path).path.lower() != '/oauth/token':
             return self.answer(404, {'success': 'false'})
         if form.get('grant_type') == 'client_credentials':

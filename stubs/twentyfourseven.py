@@ -9,7 +9,7 @@ is the one served, and SetIdentityById switches its client. The balance service 
 Authentication header instead. Balances at a date are computed from the vouchers: a balance
 account sums every posting up to the date, a result account (3000 and up) those of its year."""
 import hashlib, secrets, sys
-from web import SoapHandler, load, serve
+from web import SoapHandler, balances, load, serve
 
 DATA = load('twentyfourseven.json')
 SESSION = {}  # the session signed in last: id and client
@@ -47,10 +47,7 @@ def answer(operation, args, header):
         if operation == 'GetAccounts':
             return [('Account', {'Number': n, 'Name': name}) for n, name in client['accounts']]
         date = args['Date'][:10]
-        sums = {}
-        for number, day, text, account, amount, dimensions in postings(client, end=date):
-            if account < 3000 or day[:4] == date[:4]:
-                sums[account] = sums.get(account, 0) + amount
+        sums = balances(((day, account, amount) for number, day, text, account, amount, dimensions in postings(client)), date)
         return [('Balance', {'AccountNumber': a, 'Amount': '%.2f' % v}) for a, v in sorted(sums.items())]
     if operation == 'HasSession':
         return bool(SESSION)

@@ -32,6 +32,18 @@ class JsonHandler(BaseHTTPRequestHandler):
         sys.stderr.write((fmt % args) + '\n')
 
 
+def balances(rows, date, start=None):
+    """Account balances at a date from (date, account, amount) rows: a balance account sums every
+    row up to the date, a result account (3000 and up) only those from start (by default the first
+    of January of the date's year)."""
+    start = start or date[:4] + '-01-01'
+    sums = {}
+    for day, account, amount in rows:
+        if day <= date and (int(account) < 3000 or day >= start):
+            sums[account] = sums.get(account, 0) + amount
+    return sums
+
+
 SOAP = 'http://schemas.xmlsoap.org/soap/envelope/'
 
 
