@@ -14,10 +14,11 @@ def load(name):
 
 
 class JsonHandler(BaseHTTPRequestHandler):
-    def answer(self, status, body, headers=()):
+    def answer(self, status, body, headers=(), content_type=None):
+        """Sends a text (HTML unless content_type says otherwise) or an object as JSON."""
         data = (body if isinstance(body, str) else json.dumps(body)).encode('utf-8')
         self.send_response(status)
-        self.send_header('Content-Type', 'text/html; charset=utf-8' if isinstance(body, str) else 'application/json; charset=utf-8')
+        self.send_header('Content-Type', content_type or ('text/html; charset=utf-8' if isinstance(body, str) else 'application/json; charset=utf-8'))
         self.send_header('Content-Length', str(len(data)))
         for name, value in headers:
             self.send_header(name, value)
@@ -80,12 +81,8 @@ class SoapHandler(JsonHandler):
         except (ValueError, KeyError, StopIteration) as e:
             body = '<soap:Fault><faultcode>soap:Server</faultcode><faultstring>%s</faultstring></soap:Fault>' % escape(str(e) or type(e).__name__)
             status = 500
-        data = ('<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="%s"><soap:Body>%s</soap:Body></soap:Envelope>' % (SOAP, body)).encode('utf-8')
-        self.send_response(status)
-        self.send_header('Content-Type', 'text/xml; charset=utf-8')
-        self.send_header('Content-Length', str(len(data)))
-        self.end_headers()
-        self.wfile.write(data)
+        self.answer(status, '<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="%s"><soap:Body>%s</soap:Body></soap:Envelope>' % (SOAP, body),
+                    content_type='text/xml; charset=utf-8')
 
 
 class Identity:
