@@ -95,6 +95,7 @@ namespace Cyvevia.Utils.Exchange.Tests
 			Assert.Equal(-1000, Journals[0][1].Amount);
 			Assert.Equal(new DateTime(2023, 5, 10), Journals[0][0].Date);
 			Assert.Equal(new DateTime(2023, 5, 11), Journals[0][1].Date);
+			Assert.Equal("20", Journals[0][1][0].ObjectId);
 			IExchangeObjectsCollection Objects = Module.ReadObjects();
 			Assert.Equal(1, Objects.Count);
 			Assert.Equal("Avdeling", Objects[0].Name);
@@ -114,6 +115,14 @@ namespace Cyvevia.Utils.Exchange.Tests
 			XmlDocument Given = new XmlDocument();
 			Given.LoadXml(Xml);
 			Assert.Equal(Saved.DocumentElement.OuterXml, Given.DocumentElement.OuterXml);
+			// The totals are the debit and credit sums, and the line keeps its analysis.
+			Assert.Contains("<TotalDebit>1000.00</TotalDebit>", Xml);
+			Assert.Contains("<TotalCredit>1000.00</TotalCredit>", Xml);
+			Assert.Contains("<AnalysisID>20</AnalysisID>", Xml.Substring(Xml.IndexOf("<Line>")));
+			// A second document replaces what was read from the first.
+			Saft.Xml = Xml.Replace("Fjellbakeriet AS", "Havbakeriet AS").Replace("1000.00", "500.00");
+			Assert.Equal("Havbakeriet AS", Saft.Company.Name);
+			Assert.Equal(500, Saft.Journals[0][0].Amount);
 
 			ExchangeSaftClass Loaded = new ExchangeSaftClass();
 			Loaded.Xml = Xml;

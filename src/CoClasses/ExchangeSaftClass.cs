@@ -253,6 +253,15 @@ namespace Cyvevia.Utils.Exchange.CoClasses
         /// </summary>
         private void VerifyFile()
         {
+            // Sections read from an earlier document are dropped, so each is read from the new one.
+            header = null;
+            company = null;
+            accounts = null;
+            balances = null;
+            financialYears = null;
+            journals = null;
+            objectCollection = null;
+
             // The only check is that the namespace text appears somewhere in the document. On
             // failure the document is dropped, so the object counts as not loaded again.
             if (!(loadedXml.OuterXml.Contains("StandardAuditFile-Taxation-Financial:NO")))
@@ -546,6 +555,10 @@ namespace Cyvevia.Utils.Exchange.CoClasses
                             // number matches the chart.
                             ledgerEntry.AccountNo = SaftXmlReader.GetStr(lineNode, xnAccountID, true).Split(':')[0];
                             ledgerEntry.Text = SaftXmlReader.GetStr(lineNode, xnDescription, true);
+                            foreach (XmlNode analysisNode in SaftXmlReader.GetNodes(lineNode, xnAnalysis, false))
+                            {
+                                (ledgerEntry as ExchangeLedgerEntryClass).Add(SaftXmlReader.GetStr(analysisNode, xnAnalysisType, true), SaftXmlReader.GetStr(analysisNode, xnAnalysisID, true));
+                            }
                             ledgerEntry.Date = SaftXmlReader.GetDate(lineNode, xnValueDate, false);
                             // A line whose ValueDate reads as DateTime.MinValue takes the
                             // transaction date instead.
@@ -917,10 +930,11 @@ namespace Cyvevia.Utils.Exchange.CoClasses
             // With no journals the whole GeneralLedgerEntries section is left out.
             if (this.Journals != null)
             {
-                // The totals are the net of all line amounts over every transaction, not separate
-                // sums of debits and credits. Lines of +100 and -100 net to 0, so TotalDebit and
-                // TotalCredit are both 0; a net of -30 gives TotalDebit 0 and TotalCredit 30.
-                double totalAmount = 0;
+                // The totals are the sums of the debit lines and of the credit lines over every
+                // transaction, split by sign as the lines are written: lines of +100 and -100 give
+                // TotalDebit 100 and TotalCredit 100.
+                double totalDebit = 0;
+                double totalCredit = 0;
                 // RecordID runs on across all transactions and is never reset, so the first line
                 // in the file is 1 and each line number is unique in the file.
                 int recordId = 0;
@@ -929,15 +943,22 @@ namespace Cyvevia.Utils.Exchange.CoClasses
                 {
                     foreach (IExchangeLedgerEntry exLedgerEntry in exEntry as ExchangeJournalEntryClass)
                     {
-                        totalAmount += exLedgerEntry.Amount;
+                        if (exLedgerEntry.Amount < 0)
+                        {
+                            totalCredit -= exLedgerEntry.Amount;
+                        }
+                        else
+                        {
+                            totalDebit += exLedgerEntry.Amount;
+                        }
                     }
                 }
 
                 XmlWriter.WriteStartElement(xnGeneralLedgerEntries);
                 // NumberOfEntries counts transactions, not lines.
                 XmlWriter.WriteValue(xnNumberOfEntries, this.Journals.Count, true);
-                XmlWriter.WriteValue(xnTotalDebit, totalAmount >= 0 ? totalAmount : 0, true);
-                XmlWriter.WriteValue(xnTotalCredit, totalAmount < 0 ? totalAmount * -1 : 0, true);
+                XmlWriter.WriteValue(xnTotalDebit, totalDebit, true);
+                XmlWriter.WriteValue(xnTotalCredit, totalCredit, true);
 
                 // Every transaction is written into the single journal "A", whatever journal it
                 // sat in when read.

@@ -74,11 +74,11 @@ namespace Cyvevia.Utils.Exchange.CoClasses
 
     /// <summary>
     /// The result comes from the handler attached to OnGetDropDownItems, which is passed this
-    /// parameter.
+    /// parameter; with no handler the list is empty.
     /// </summary>
     public virtual string GetDropDownItems()
     {
-      return this.OnGetDropDownItems(this);
+      return this.OnGetDropDownItems != null ? this.OnGetDropDownItems(this) : "";
     }
 
     public event GetDropDownItemsEventHandler OnGetDropDownItems;
