@@ -36,6 +36,10 @@ class SqlError(Exception):
 # ---------------------------------------------------------------- SQL dialect
 
 def translate(sql, session):
+    # SQL Server refuses an empty IN list, which SQLite takes.
+    if re.search(r'\bIN\s*\(\s*\)', sql, re.I):
+        raise SqlError(102, "Incorrect syntax near ')'.", 15)
+
     def schema(name):
         name = name.strip('[]')
         return 'main' if name.lower() == session.name.lower() else '"%s"' % name

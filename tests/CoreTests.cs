@@ -94,9 +94,12 @@ namespace Cyvevia.Utils.Exchange.Tests
 		{
 			IExchangeServerModule Demo = new DemoModuleClass();
 			Demo.Connect("");
+			// A second Connect offers the same years as the data it keeps.
+			Demo.Connect("");
 			Demo.ActiveCompany = Demo.ReadCompanies()[0];
 			IExchangeFinancialYears Years = Demo.ReadFinancialYears();
 			IExchangeFinancialYear Last = Years[0], First = Years[Years.Count - 1];
+			Assert.NotEqual(0, Demo.ReadJournals(First).Count);
 			ExchangeBalancesClass Balances = (ExchangeBalancesClass)Demo.ReadBalances(Last);
 			// Bank and share capital carry the earlier years; a result account starts at zero.
 			Assert.Equal(-200000, Balances.Find(Last.Year, "2000").OpeningBalance);

@@ -101,6 +101,8 @@ namespace Cyvevia.Utils.Exchange.Tests
 				Quoted.CompanyNo = "E'N";
 				Module.ActiveCompany = Quoted;
 				Assert.Equal(0, Module.ReadAccounts().Count);
+				// With no attributes in use there are no dimension types.
+				Assert.Equal(0, Module.ReadObjects().Count);
 			}
 			finally
 			{
@@ -167,6 +169,10 @@ namespace Cyvevia.Utils.Exchange.Tests
 			Assert.Contains("  2024 2000 | IB -50000.00 | UB -50000.00", Text);
 			Assert.Contains("  2024 3000 | IB 0.00 | UB -16800.00", Text);
 			Assert.Contains("Salg 1=1 2=2", Text);
+			// The lines of a voucher are kept together, whatever order the table gives them in.
+			Assert.Contains("Bilag: 9", Text);
+			// An object of both years is listed once, with the newest name.
+			Assert.Contains("  2 Prosjekt: 2", Text);
 			Assert.Contains("    1 | Årsoppgjør 2024", Text);
 		}
 	}

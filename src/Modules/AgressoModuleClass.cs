@@ -206,7 +206,7 @@ namespace Cyvevia.Utils.Exchange.Modules
 								if (ObjectId >= 0)
 								{
 									string ObjectIdVal = Reader.GetValue(ObjectId).ToString();
-									if (!string.IsNullOrEmpty(ObjectTypeId) && !ObjectTypeId.Equals("0"))
+									if (!string.IsNullOrEmpty(ObjectIdVal))
 										Ledger.Add(ObjectTypeId, ObjectIdVal);
 								}
 							}
@@ -219,10 +219,14 @@ namespace Cyvevia.Utils.Exchange.Modules
 		public override IExchangeObjectsCollection ReadObjects()
 		{
 			ExchangeObjectsCollectionClass Objects = new ExchangeObjectsCollectionClass();
+			string Attributes = GetAttributes();
+			// Transactions that use no attributes leave no dimension types to list.
+			if (Attributes.Length == 0)
+				return Objects;
 			string SQL =
 				"SELECT attribute_id, att_name FROM agldimension " +
 				"WHERE client ='" + SqlText(ActiveCompany.CompanyNo) + "' " +
-				"AND attribute_id IN (" + GetAttributes() + ")" +
+				"AND attribute_id IN (" + Attributes + ")" +
 				"ORDER BY att_name";
 
 			// For each dimension type a second command lists its values; both readers are open at

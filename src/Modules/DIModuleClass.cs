@@ -132,7 +132,7 @@ namespace Cyvevia.Utils.Exchange.Modules
 						string[] Columns = Split(Line, 4);
 						// The file columns are number, name, org. no. and client disk, while Add
 						// takes number, org. no., name, client disk, hence the reordering.
-						NewCoCompanies.Add(Columns[1], Columns[3], Columns[2], Columns[0]);
+						NewCoCompanies.Add(Columns[0], Columns[2], Columns[1], Columns[3]);
 					}
 					header = false;
 				}

@@ -36,8 +36,8 @@ namespace Cyvevia.Utils.Exchange.Modules
 		public override void Connect(string Parameters)
 		{
 			// Before October the demo's current year is the previous calendar year, so demo data
-			// ends in a completed year.
-			if (Date.Month < 10) Date = Date.AddYears(-1);
+			// ends in a completed year. It is set with the data on the first Connect only.
+			if (Transactions == null && Date.Month < 10) Date = Date.AddYears(-1);
 
 			// The resource is parsed only on the first Connect; later connects reuse the list.
 			if (Transactions == null)

@@ -149,6 +149,7 @@ namespace Cyvevia.Utils.Exchange.Modules
 
             // Period 0 holds opening balances and is read in ReadBalances instead.
             sql += " WHERE Periode > 0";
+            sql += " ORDER BY Bilagsnr";
 
             IExchangeJournalEntry lastJournalEntry = null;
 
@@ -160,9 +161,8 @@ namespace Cyvevia.Utils.Exchange.Modules
                     {
                         string journalNo = GetInt(rdr, 0).ToString();
 
-                        // Rows with the same Bilagsnr are grouped into one entry only when they
-                        // are adjacent; without ORDER BY, one voucher can split into several
-                        // entries.
+                        // Rows with the same Bilagsnr are grouped into one entry; ORDER BY keeps
+                        // them adjacent.
                         if (lastJournalEntry == null || (lastJournalEntry != null && !lastJournalEntry.JournalEntryNo.Equals(journalNo)))
                         {
                             lastJournalEntry = Journals.Add();
@@ -214,8 +214,8 @@ namespace Cyvevia.Utils.Exchange.Modules
 
             ExchangeObjectsCollectionClass objects = new ExchangeObjectsCollectionClass();
 
-            // Objects are gathered from every year's database, so an object that exists in several
-            // years is added once per year.
+            // Objects are gathered from every year's database, newest year first, and an object
+            // that exists in several years is added once, with its newest name.
             IExchangeFinancialYears years = ReadFinancialYears();
 
             for (int i = 0; i < years.Count; i++)
@@ -233,7 +233,10 @@ namespace Cyvevia.Utils.Exchange.Modules
                     {
                         while (rdr.Read())
                         {
-                            objects.AddObject(GetInt(rdr, 0).ToString(), GetStr(rdr, 1), GetInt(rdr, 2).ToString(), GetStr(rdr, 3));
+                            string objectTypeId = GetInt(rdr, 0).ToString(), objectId = GetInt(rdr, 2).ToString();
+                            IExchangeObjects objectType = objects.Find(objectTypeId);
+                            if (objectType == null || !((ExchangeObjectsClass)objectType).Items.Exists(o => o.ObjectId == objectId))
+                                objects.AddObject(objectTypeId, GetStr(rdr, 1), objectId, GetStr(rdr, 3));
                         }
                     }
                 }

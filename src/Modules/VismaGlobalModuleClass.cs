@@ -37,14 +37,11 @@ namespace Cyvevia.Utils.Exchange.Modules
                     while (reader.Read())
                     {
                         string dbname = reader.GetString(0).ToString();
-                        // The part before "globaldata" is the company id. Its digits become the
-                        // company number and the part after the leading digits becomes the short
-                        // name. For example, "12AcmeGLOBALData" gives cid "12Acme", fys "12" and
-                        // snm "Acme".
+                        // The part before "globaldata" is the company id. Its leading digits
+                        // become the company number and the rest becomes the short name. For
+                        // example, "12AcmeGLOBALData" gives cid "12Acme", fys "12" and snm "Acme".
                         string cid = dbname.Remove(dbname.ToLower().IndexOf("globaldata"));
-                        string fys = new string(cid.ToCharArray().Where(c => Char.IsNumber(c)).ToArray());
-                        // This assumes the digits come first. Digits later in cid still count
-                        // toward fys, so the number of characters cut off can be wrong.
+                        string fys = new string(cid.ToCharArray().TakeWhile(c => Char.IsNumber(c)).ToArray());
                         string snm = cid.Remove(0, fys.Length);
                         // cid is stored as the schema, so tables are read as [db].[cid].[Table].
                         Companies.Add(fys, "", snm, dbname, cid);

@@ -52,13 +52,13 @@ public class DIBusinessExchangeWrapper
 	}
 
 	/// <summary>
-	/// Columns: client disk, client number, name, organisation number.
+	/// Columns: client number, name, organisation number, client disk.
 	/// </summary>
 	public int GetClients(string FileName)
 	{
 		if (!LoggedOn)
 			return Fail("Ikke pålogget");
-		return Write(FileName, "Klientdisk;Klientnr;Navn;Orgnr", Rows("clients.txt").Select(r => string.Join(";", r)));
+		return Write(FileName, "Klientnr;Navn;Orgnr;Klientdisk", Rows("clients.txt").Select(r => r[1] + ";" + r[2] + ";" + r[3] + ";" + r[0]));
 	}
 
 	public int GetAccounts(string ClientDisk, int ClientNo, string FileName)

@@ -10,8 +10,8 @@ INSERT INTO Dimensjon VALUES (1, 1, 'Regnskap'), (2, 1, 'Lønn'), (1, 2, 'Årsop
 INSERT INTO Konto VALUES (1500, 'Kundefordringer', 0), (1920, 'Bank', 0), (2000, 'Aksjekapital', 0), (2400, 'Leverandørgjeld', 0), (3000, 'Salgsinntekt', 0), (4300, 'Varekjøp', 0), (6300, 'Husleie', 0), (6800, 'Kontorrekvisita', 0), (10001, 'Kunde Berg', 1);
 INSERT INTO Trans (Bilagsnr, Dato, Kontonr, TSum, Tekst, Periode) VALUES (0, '2024-01-01 00:00:00', 1500, 14700.00, 'Inngående balanse', 0), (0, '2024-01-01 00:00:00', 1920, 41100.00, 'Inngående balanse', 0), (0, '2024-01-01 00:00:00', 2000, -50000.00, 'Inngående balanse', 0), (0, '2024-01-01 00:00:00', 2400, -5900.00, 'Inngående balanse', 0);
 INSERT INTO Trans (Bilagsnr, Dato, Kontonr, TSum, Tekst, Periode, dim1, dim2) VALUES (11, '2024-03-06 00:00:00', 1500, 7300.00, 'Salg', 3, 0, 0);
-INSERT INTO Trans (Bilagsnr, Dato, Kontonr, TSum, Tekst, Periode, dim1, dim2) VALUES (11, '2024-03-06 00:00:00', 3000, -7300.00, 'Salg', 3, 1, 2);
 INSERT INTO Trans (Bilagsnr, Dato, Kontonr, TSum, Tekst, Periode, dim1, dim2) VALUES (12, '2024-03-17 00:00:00', 6300, 1700.00, 'Husleie', 3, 2, 0);
+INSERT INTO Trans (Bilagsnr, Dato, Kontonr, TSum, Tekst, Periode, dim1, dim2) VALUES (11, '2024-03-06 00:00:00', 3000, -7300.00, 'Salg', 3, 1, 2);
 INSERT INTO Trans (Bilagsnr, Dato, Kontonr, TSum, Tekst, Periode, dim1, dim2) VALUES (12, '2024-03-17 00:00:00', 1920, -1700.00, 'Husleie', 3, 0, 0);
 INSERT INTO Trans (Bilagsnr, Dato, Kontonr, TSum, Tekst, Periode, dim1, dim2) VALUES (13, '2024-03-06 00:00:00', 4300, 2900.00, 'Innkjøp', 3, 1, 1);
 INSERT INTO Trans (Bilagsnr, Dato, Kontonr, TSum, Tekst, Periode, dim1, dim2) VALUES (13, '2024-03-06 00:00:00', 2400, -2900.00, 'Innkjøp', 3, 0, 0);
