@@ -28,7 +28,7 @@ def account_balances(date):
 
 
 def vouchers(year):
-    return [{'NumberAndNumberSeries': number, 'VoucherDate': date, 'VoucherText': text,
+    return [{'NumberAndNumberSeries': number, 'VoucherDate': date + 'T00:00:00', 'VoucherText': text,
              'Rows': [{'AccountNumber': int(account), 'TransactionText': text, 'DebitAmount': max(amount, 0),
                        'CreditAmount': max(-amount, 0), 'CostCenterItemId1': cost_centre or None,
                        'CostCenterItemId2': None, 'CostCenterItemId3': None, 'ProjectId': project or None}
@@ -45,7 +45,7 @@ class Handler(SignedInHandler):
         if path == '/v2/accounts':
             data = [{'Number': int(n), 'Name': name, 'IsActive': True} for n, name in DATA['accounts']]
         elif path == '/v2/fiscalyears':
-            data = [{'StartDate': s, 'EndDate': e} for s, e in DATA['fiscalYears']]
+            data = [{'StartDate': s + 'T00:00:00', 'EndDate': e + 'T00:00:00'} for s, e in DATA['fiscalYears']]
         elif path == '/v2/fiscalyears/openingbalances':
             data = [{'Number': int(n), 'Balance': b} for n, b in DATA['openingBalances']]
         elif path.startswith('/v2/accountbalances/'):

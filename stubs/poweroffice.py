@@ -1,11 +1,12 @@
 #!/usr/bin/env python3
 """Stand-in for the Poweroffice Go REST API and its OAuth token service over HTTPS on localhost.
 It answers the calls the Poweroffice Go module makes from its data file poweroffice.json: the
-token call (client credentials with Basic appKey:clientKey, one token per client key, and the
-refresh of a token), and, for the client the Bearer token belongs to, the client, its general
-ledger accounts, the trial balance at a date, the account transactions of a date range, and its
-departments, products and projects. Balances are computed from the vouchers: a balance account
-sums every posting up to the date, a result account (3000 and up) those of the date's year."""
+token call (a form: client credentials with Basic appKey:clientKey, one token per client key, and
+the refresh of a token), and, for the client the Bearer token belongs to, the client, its general
+ledger accounts, the trial balance at a date (the accounts with postings), the account transactions
+of a date range, and its departments, products and projects. Balances are computed from the
+vouchers: a balance account sums every posting up to the date, a result account (3000 and up)
+those of the date's year."""
 import base64, secrets, sys, urllib.parse
 from web import JsonHandler, balances, load, serve
 
@@ -31,7 +32,7 @@ def trial_balance(client, date):
     rows = ((day, account, amount) for number, day, text, lines in client['vouchers'] for account, amount, *dimensions in lines)
     sums = balances(rows, date)
     return [{'accountCode': code, 'accountName': name, 'balance': '%.2f' % sums.get(code, 0), 'budget': '0.00'}
-            for code, name in client['accounts']]
+            for code, name in client['accounts'] if code in sums]
 
 
 class Handler(JsonHandler):
@@ -39,6 +40,8 @@ class Handler(JsonHandler):
         form = self.form()
         if urllib.parse.urlparse(self.path).path.lower() != '/oauth/token':
             return self.answer(404, {'success': 'false'})
+        if not self.headers.get('Content-Type', '').startswith('application/x-www-form-urlencoded'):
+            return self.answer(400, {'error': 'invalid_request'})
         if form.get('grant_type') == 'client_credentials':
             auth = self.headers.get('Authorization', '').strip()
             app_key, _, client_key = base64.b64decode(auth[6:]).decode('utf-8').partition(':') if auth.startswith('Basic ') else ('', '', '')

@@ -125,9 +125,9 @@ def collections(company):
     entries = company['journalEntries']
     result = {
         'biz/accounts': [{'ID': i, 'AccountNumber': int(no), 'AccountName': name, 'Visible': visible} for i, no, name, visible in company['accounts']],
-        'biz/financialyears': [{'ID': i, 'Year': y, 'ValidFrom': '%d-01-01' % y, 'ValidTo': '%d-12-31' % y} for i, y in years.items()],
+        'biz/financialyears': [{'ID': i, 'Year': y, 'ValidFrom': '%d-01-01T00:00:00' % y, 'ValidTo': '%d-12-31T00:00:00' % y} for i, y in years.items()],
         'biz/journalentries': [{'JournalEntryNumber': no, 'Description': text, 'FinancialYearID': year,
-                                'Lines': [{'AccountID': account, 'FinancialDate': date, 'Amount': amount, 'Description': text,
+                                'Lines': [{'AccountID': account, 'FinancialDate': date + 'T00:00:00', 'Amount': amount, 'Description': text,
                                            'Dimensions': dimensions} for account, amount, dimensions in lines]}
                                for no, text, year, date, period, lines in entries],
         'biz/dimensionsettings': company['dimensionSettings'],

@@ -144,7 +144,7 @@ class SignedInHandler(JsonHandler):
         if not self.identity.bearer(self):
             return self.answer(401, {'Message': 'Authorization has been denied for this request.'})
         url = urllib.parse.urlparse(self.path)
-        self.api(url.path.lower().replace('//', '/'), dict(urllib.parse.parse_qsl(url.query)))
+        self.api(url.path.lower(), dict(urllib.parse.parse_qsl(url.query)))
 
 
 def serve(handler, port):

@@ -53,12 +53,13 @@ namespace Cyvevia.Utils.Exchange.Tests
 		public void PowerofficeGoReadThroughThroughExample()
 		{
 			StringWriter Out = new StringWriter();
-			Program.Run(new[] { "read", "Poweroffice Go", Poweroffice + "ClientKey=klient-nokkel-1;ClientKeys=klient-nokkel-2", "5501", "2024" }, Out);
+			Program.Run(new[] { "read", "Poweroffice Go", Poweroffice + "ClientKeys=klient-nokkel-1, klient-nokkel-2", "5501", "2024" }, Out);
 			string Text = Out.ToString();
 			Assert.Contains("Firmaer: 2", Text);
 			Assert.Contains("  5502 | 923456789 | Havbris Handel AS", Text);
 			Assert.Contains("  6300 | Leie lokale | Income", Text);
-			// The stand-in computed these from its vouchers; the result accounts start the year at 0.
+			// The stand-in computed these from its vouchers; the result accounts, only in the end
+			// trial balance, start the year at 0.
 			Assert.Contains("  2024 1920 | IB 46000.00 | UB 53500.00", Text);
 			Assert.Contains("  2024 3000 | IB 0.00 | UB -9000.00", Text);
 			Assert.Contains("Salg rådgivning 1000=10 2000=P1 3000=100", Text);
@@ -135,8 +136,16 @@ namespace Cyvevia.Utils.Exchange.Tests
 		[Fact]
 		public void XledgerWithAWrongPasswordFailsWithTheModulesError()
 		{
-			ExchangeException e = Assert.Throws<ExchangeException>(() => Program.Run(new[] { "read", "Xledger", Xledger + "Password=feil", "7001", "2024" }, new StringWriter()));
+			// Another entity than the read-through's, so that this failed read is the one that
+			// would fill the shared company list.
+			string Entity = Xledger.Replace("7000", "7001");
+			ExchangeException e = Assert.Throws<ExchangeException>(() => Program.Run(new[] { "read", "Xledger", Entity + "Password=feil", "7001", "2024" }, new StringWriter()));
 			Assert.Equal(TextManager.GetText("XLedgerInvalidUserAccess"), e.Message);
+			// The failed company read is made again at the next connection.
+			IExchangeServerModule Module = new XledgerModuleClass();
+			Module.Connect(Entity + "Password=Polaris#1");
+			Assert.Equal(2, Module.ReadCompanies().Count);
+			Module.Disconnect();
 		}
 
 		/// <summary>
@@ -209,8 +218,17 @@ namespace Cyvevia.Utils.Exchange.Tests
 			// The stand-in evaluated the statistics query: period 0 and earlier years open the year.
 			Assert.Contains("  2024 1920 | IB 34000.00 | UB 49000.00", Text);
 			Assert.Contains("  2024 3000 | IB 0.00 | UB -9000.00", Text);
+			// A null dimension, or a line with Dimensions null, gives no object.
 			Assert.Contains("Faktura 1002 1000=1 5000=51", Text);
 			Assert.Contains("  5000 Kjede: 1", Text);
+
+			// A company with no accounts or years yet gives empty lists.
+			OnLoginForm(Address => SignIn(Address, "bruker@nordlys.no", "Nordlys1").Split('=', '&')[1]);
+			IExchangeServerModule Module = new UniEconomyModuleClass();
+			Module.Connect("ApiHost=localhost:14434;IdentityHost=localhost:14434");
+			Module.ActiveCompany = Module.ReadCompanies()[2];
+			Assert.Equal(0, Module.ReadAccounts().Count);
+			Assert.Equal(0, Module.ReadFinancialYears().Count);
 		}
 
 		[Fact]

@@ -1,5 +1,6 @@
 using Cyvevia.Utils.Exchange.CoClasses;
 using Cyvevia.Utils.Exchange.Interfaces;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.IO;
@@ -35,8 +36,17 @@ namespace Cyvevia.Utils.Exchange.Modules
             var HttpWebRequest = (HttpWebRequest)WebRequest.Create("https://" + Host + RequestStr);
             HttpWebRequest.Method = Method;
 
-            // The body is written before the Authorization header is added, and a form-encoded
-            // content type is set only when there is a body.
+            if (!string.IsNullOrEmpty(AuthHeader))
+            {
+                AuthHeader = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(AuthHeader));
+            }
+            else
+            {
+                AuthHeader = "Bearer " + accessToken;
+            }
+            HttpWebRequest.Headers.Add("Authorization", AuthHeader);
+            // The headers are set before the body is written, and a form-encoded content type is
+            // set only when there is a body.
             if (!string.IsNullOrEmpty(Body))
             {
                 HttpWebRequest.ContentType = "application/x-www-form-urlencoded;charset=UTF-8";
@@ -47,20 +57,12 @@ namespace Cyvevia.Utils.Exchange.Modules
                     requestStream.Write(bytes, 0, bytes.Length);
                 }
             }
-            if (!string.IsNullOrEmpty(AuthHeader))
-            {
-                AuthHeader = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(AuthHeader));
-            }
-            else
-            {
-                AuthHeader = "Bearer " + accessToken;
-            }
-            HttpWebRequest.Headers.Add("Authorization", AuthHeader);
             using (var Response = HttpWebRequest.GetResponse())
             using (var responseStream = Response.GetResponseStream())
             using (var Reader = new StreamReader(responseStream))
             {
-                return JObject.Parse(Reader.ReadToEnd());
+                // Dates stay the text the service sent, for XmlConvert to parse.
+                return JsonConvert.DeserializeObject<JObject>(Reader.ReadToEnd(), new JsonSerializerSettings { DateParseHandling = DateParseHandling.None });
             }
         }
 

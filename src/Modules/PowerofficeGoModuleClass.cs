@@ -39,9 +39,8 @@ namespace Cyvevia.Utils.Exchange.Modules
                     // Get parameters from Excel4APS parameters manager
                     this.Parameters.FromString(parameters);
 
-                    // The first key is always added, even when empty; only the numbered and
-                    // comma-separated keys are filtered for empty values.
-                    var clientKeys = new List<string>() { this.Parameters.GetString("ClientKey") };
+                    // Empty keys are left out, whichever parameter they come from.
+                    var clientKeys = new List<string>() { this.Parameters.GetString("ClientKey") }.Where(key => !string.IsNullOrEmpty(key)).ToList();
                     // Reads ClientKey2 to ClientKey9; the parameter definition only declares keys
                     // up to ClientKey8, so ClientKey9 is empty unless set elsewhere.
                     for (var i = 2; i < 10; i++)
@@ -56,10 +55,9 @@ namespace Cyvevia.Utils.Exchange.Modules
                     var clientKeysField = this.Parameters.GetString("ClientKeys");
                     if (!string.IsNullOrEmpty(clientKeysField))
                     {
-                        // Pieces are added as they are, without trimming, so "a, b" yields " b"
-                        // with a leading space; a repeated key is added twice.
+                        // Pieces are trimmed, so "a, b" yields "b"; a repeated key is added twice.
                         var multipleKeys = clientKeysField.Split(',');
-                        clientKeys.AddRange(multipleKeys.Where(param => !string.IsNullOrEmpty(param)));
+                        clientKeys.AddRange(multipleKeys.Select(param => param.Trim()).Where(param => !string.IsNullOrEmpty(param)));
                     }
 
                     _authenticationService = new PowerofficeAuthenticationService(this.Parameters.GetString("AuthUrl"), this.Parameters.GetString("AppKey"), clientKeys);
@@ -156,13 +154,18 @@ namespace Cyvevia.Utils.Exchange.Modules
             foreach (var account in balancesStartDate.data)
             {
                 var balanceStart = account.balance;
-                // First throws when an account in the start trial balance is missing from the end
-                // trial balance; accounts present only at the end are skipped.
-                var balanceEnd = balanceOnEnd.First(l => l.accountCode == account.accountCode).balance;
+                // An account missing from the end trial balance closes at 0.
+                var balanceEnd = balanceOnEnd.FirstOrDefault(l => l.accountCode == account.accountCode)?.balance ?? "0";
 
                 // XmlConvert parses with invariant culture, so balances must use a dot as the
                 // decimal separator.
                 result.Add(account.accountCode, financialYear.Year, XmlConvert.ToDouble(balanceStart), XmlConvert.ToDouble(balanceEnd));
+            }
+
+            // An account only in the end trial balance opens at 0.
+            foreach (var account in balancesEndDate.data.Where(l => !balancesStartDate.data.Any(s => s.accountCode == l.accountCode)))
+            {
+                result.Add(account.accountCode, financialYear.Year, 0, XmlConvert.ToDouble(account.balance));
             }
 
             return result;

@@ -112,7 +112,7 @@ namespace Cyvevia.Utils.Exchange.Modules
         {
             CheckConnection();
             ExchangeCompaniesClass companies = new ExchangeCompaniesClass();
-            JObject value = Send("GET", "/company/>withLoginAccess?id,name,organizationNumber");
+            JObject value = Send("GET", "/company/>withLoginAccess?fields=id,name,organizationNumber");
             foreach (JToken item in value.SelectToken("values")) {
                 companies.Add(item["id"].ToString(), item["organizationNumber"].ToString(), item["name"].ToString());
             }

@@ -30,12 +30,14 @@ namespace Cyvevia.Utils.Exchange.Modules
 				TwentyFourSevenOfficeCompanyClass company1 = base.ActiveCompany as TwentyFourSevenOfficeCompanyClass;
 				TwentyFourSevenOfficeCompanyClass company2 = value as TwentyFourSevenOfficeCompanyClass;
 				// Switches identity whenever either company is not a TwentyFourSevenOffice company
-				// or the ids differ. A null value will fail on company2.Id.
+				// or the ids differ. A null value, or another kind of company, switches no identity
+				// and leaves no active company.
 				if (company1 == null || company2 == null || (company1 != null && value != null && !company1.Id.Equals(company2.Id)))
 				{
 					// The identity is switched on the server before the caches are cleared, so
 					// later reads return the new company's data.
-					new TwentyFourSevenOffice.Authenticate.Authenticate { CookieContainer = CookieContainer }.SetIdentityById(company2.Id);
+					if (company2 != null)
+						new TwentyFourSevenOffice.Authenticate.Authenticate { CookieContainer = CookieContainer }.SetIdentityById(company2.Id);
 					this.Balances.Clear();
 					this.FinancialYears = null;
 					base.ActiveCompany = company2;
@@ -112,7 +114,7 @@ namespace Cyvevia.Utils.Exchange.Modules
 			base.ReadFinancialYears();
 			if (this.FinancialYears == null)
 			{
-				this.FinancialYears = new CoClasses.ExchangeFinancialYearsClass();
+				CoClasses.ExchangeFinancialYearsClass FinancialYears = new CoClasses.ExchangeFinancialYearsClass();
 				using (TwentyFourSevenOffice.BalanceService.BalanceService BalanceService = new TwentyFourSevenOffice.BalanceService.BalanceService())
 				{
 					BalanceService.CookieContainer = CookieContainer;
@@ -122,7 +124,9 @@ namespace Cyvevia.Utils.Exchange.Modules
 					foreach (TwentyFourSevenOffice.BalanceService.FiscalYear FiscalYear in BalanceService.GetFiscalYears(long.Parse(ActiveCompany.CompanyNo)))
 						FinancialYears.Add(FiscalYear.Start, FiscalYear.End);
 				}
-				this.FinancialYears.Sort();
+				FinancialYears.Sort();
+				// Cached only once the service has answered, so a failed read is made again.
+				this.FinancialYears = FinancialYears;
 			}
 			return this.FinancialYears;
 		}

@@ -6,6 +6,7 @@ using System.Xml;
 using Cyvevia.Utils.Exchange.Classes;
 using Cyvevia.Utils.Exchange.CoClasses;
 using Cyvevia.Utils.Exchange.Interfaces;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace Cyvevia.Utils.Exchange.Modules
@@ -19,6 +20,8 @@ namespace Cyvevia.Utils.Exchange.Modules
         public const string RedirectUri = "https://redirect-receiver.example/unieconomy_redirect_receiver";
         private string accessToken;
         private UniEconomyAccountsClass accounts;
+
+        private static readonly JsonSerializerSettings JsonSettings = new JsonSerializerSettings { DateParseHandling = DateParseHandling.None };
 
         private JContainer Send(string Method, string RequestStr, string Payload = null)
         {
@@ -58,20 +61,20 @@ namespace Cyvevia.Utils.Exchange.Modules
             {
                 string result = streamReader.ReadToEnd();
 
-                // Arrays of objects are parsed as JArray, and an empty array returns null, so
-                // callers must null-check before iterating; any other body, such as an envelope,
-                // parses as JObject.
+                // Arrays of objects are parsed as JArray, and an empty array gives an empty JArray;
+                // any other body, such as an envelope, parses as JObject. Dates stay the text the
+                // service sent, for XmlConvert to parse.
                 if (result.StartsWith("[{"))
                 {
-                    return JArray.Parse(result);
+                    return JsonConvert.DeserializeObject<JArray>(result, JsonSettings);
                 }
 
                 if (result.Equals("[]"))
                 {
-                    return null;
+                    return new JArray();
                 }
 
-                return JObject.Parse(result);
+                return JsonConvert.DeserializeObject<JObject>(result, JsonSettings);
             }
         }
 
@@ -256,7 +259,7 @@ namespace Cyvevia.Utils.Exchange.Modules
 
             // FinancialYear must be a UniEconomyFinancialYearClass, since the filter uses its
             // server ID rather than the year number.
-            var j = Send("GET", "/biz/journalentries?filter=FinancialYearID eq {0}&expand=Lines.Dimensions", 
+            var j = Send("GET", "biz/journalentries?filter=FinancialYearID eq {0}&expand=Lines.Dimensions", 
                 ((FinancialYear as UniEconomyFinancialYearClass).ID));
             
             if (j != null)
@@ -285,15 +288,16 @@ namespace Cyvevia.Utils.Exchange.Modules
                             // The period is taken as the month of FinancialDate.
                             ExchangeLedgerEntryClass jel2 = journals.AddLedger(journalNo, FinancialYear.Year, date.Month, date, acc.AccountNo, amount, itext) as ExchangeLedgerEntryClass;
 
-                            var dims = jel.SelectToken("Dimensions");
+                            // A line without Dimensions, or with Dimensions null, has no objects.
+                            var dims = jel["Dimensions"] as JObject;
                             
                             // Dimension fields are matched by index to dimensionIds, so the three
                             // dimension arrays must stay the same length and order.
-                            for (int i = 0; i < dimensionFieldNames.Length; i++)
+                            for (int i = 0; dims != null && i < dimensionFieldNames.Length; i++)
                             {
                                 var dim = dims[dimensionFieldNames[i]];
                                 
-                                if (dim != null)
+                                if (dim != null && dim.Type != JTokenType.Null)
                                 {
                                     jel2.Add(dimensionIds[i], dim.ToString());
                                 }

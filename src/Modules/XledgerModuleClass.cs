@@ -196,11 +196,8 @@ namespace Cyvevia.Utils.Exchange.Modules
                 EntityCode = NewEntityCode;
 
                 // Any server name containing "test" switches the application id sent with every
-                // call. The id is not reset on a later connection to a server without "test".
-                if (Server.Contains("test"))
-                {
-                    App = "XLEDGERTEST";
-                }
+                // call; any other server gets the production id back.
+                App = Server.Contains("test") ? "XLEDGERTEST" : "XLEDGER";
 
                 // Get authentication key
 				AuthenticationSoapClient AuthenticationClient = new AuthenticationSoapClient(
@@ -211,6 +208,7 @@ namespace Cyvevia.Utils.Exchange.Modules
 				// The key from this logon is passed with every Export call instead of the
 				// password.
 				AuthKey = AuthenticationClient.LogonKey(Username, Password, App);
+				AuthenticationClient.Close();
 
                 BasicHttpBinding exportBinding = GetBinding();
                 // The limits are raised to the maximum because ledger exports for a whole year can
@@ -266,8 +264,9 @@ namespace Cyvevia.Utils.Exchange.Modules
 
             if (Companies == null)
             {
-                Companies = new ExchangeCompaniesClass();
+                // The cache is made once the export has answered, so a failed call is made again.
                 XmlDocument XmlDocument = LoadXml(Exporter.GetEntitiesData(Username, AuthKey, App, EntityCode, "", "", DataOption.All));
+                Companies = new ExchangeCompaniesClass();
                 foreach (XmlNode Node in XmlDocument.SelectNodes("/EntityList/Entity"))
                 {
                     string nodeType = Node["NodeType"].InnerText;
@@ -320,8 +319,7 @@ namespace Cyvevia.Utils.Exchange.Modules
             {
                 TransactionClass transaction = new TransactionClass();
                 // This tests the node's inner XML as text, not for a child element. An element
-                // whose name contains the tag counts too, for example "Text" is also found inside
-                // "GLObjectValue1Text".
+                // whose name contains the tag counts too, so Text is looked up as an element.
                 if (node.InnerXml.Contains("AccountCode"))
                 {
                     transaction.AccountNo = node["AccountCode"].InnerText;
@@ -334,7 +332,7 @@ namespace Cyvevia.Utils.Exchange.Modules
                 {
                     transaction.Date = XmlConvert.ToDateTime(node["PostedDate"].InnerText, XmlDateTimeSerializationMode.Utc);
                 }
-                if (node.InnerXml.Contains("Text"))
+                if (node["Text"] != null)
                 {
                     transaction.Text = node["Text"].InnerText;
                 }
@@ -378,7 +376,9 @@ namespace Cyvevia.Utils.Exchange.Modules
             if (Transactions == null || TransactionsYear != FinancialYear.Year)
             {
                 Transactions = new TransactionsClass();
-                TransactionsYear = FinancialYear.Year;
+                // The year is set once the whole year is downloaded, so a download that fails
+                // partway is made again on the next read.
+                TransactionsYear = 0;
 
                 //Split download?
                 if (SplitDownload)
@@ -393,6 +393,7 @@ namespace Cyvevia.Utils.Exchange.Modules
                 {
                     DownloadTransactions(FinancialYear, -1);
                 }
+                TransactionsYear = FinancialYear.Year;
             }
         }
 
@@ -402,7 +403,7 @@ namespace Cyvevia.Utils.Exchange.Modules
 
             if (Accounts == null)
             {
-                Accounts = new ExchangeAccountsClass();
+                ExchangeAccountsClass NewAccounts = new ExchangeAccountsClass();
                 XmlDocument objects = LoadXml(Exporter.GetObjectsData(Username, AuthKey, App, Int32.Parse(ActiveCompany.CompanyNo), "Account", "", DataOption.All));
                 foreach (XmlNode node in objects.GetElementsByTagName("Description"))
                 {
@@ -424,7 +425,7 @@ namespace Cyvevia.Utils.Exchange.Modules
                         {
                             string code  = member["Code"].InnerText.Trim();
                             DateTime objectCreated = XmlConvert.ToDateTime(member["Created"].InnerText, XmlDateTimeSerializationMode.Utc);
-                            XledgerAccountClass account = Accounts.Find(code) as XledgerAccountClass;
+                            XledgerAccountClass account = NewAccounts.Find(code) as XledgerAccountClass;
                             // When a code appears several times, the most recently created object
                             // value wins. Older duplicates are skipped.
                             if (account != null && objectCreated < account.Created)
@@ -434,7 +435,7 @@ namespace Cyvevia.Utils.Exchange.Modules
                             if (account == null)
                             {
                                 account = new XledgerAccountClass();
-                                Accounts.Add(account);
+                                NewAccounts.Add(account);
                             }
                             account.AccountNo = code;
                             account.Created = objectCreated;
@@ -451,6 +452,8 @@ namespace Cyvevia.Utils.Exchange.Modules
                         break;
                     }
                 }
+                // Cached only once every export call has answered, so a failed read is made again.
+                Accounts = NewAccounts;
             }
 
             return Accounts;

@@ -150,7 +150,7 @@ namespace Cyvevia.Utils.Exchange.Modules.PowerofficeGo
 
         /// <summary>
         /// Posts a form body and deserialises the response as an AccessTokenDto. Any supplied
-        /// headers replace the request's whole header collection.
+        /// headers are added to the request's own.
         /// </summary>
         private AccessTokenDto HttpPost(string uri, string requestDetails, System.Net.WebHeaderCollection hearHeaderCollection = null)
         {
@@ -159,7 +159,7 @@ namespace Cyvevia.Utils.Exchange.Modules.PowerofficeGo
             http.Method = @"POST";
 
             if (hearHeaderCollection != null)
-                http.Headers = hearHeaderCollection;
+                http.Headers.Add(hearHeaderCollection);
 
             //Prepare the body of the request.
             var postBytes = Encoding.ASCII.GetBytes(requestDetails);
