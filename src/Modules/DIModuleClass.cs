@@ -114,7 +114,7 @@ namespace Cyvevia.Utils.Exchange.Modules
 		/// <exception cref="ExchangeException">Thrown when module is not connected</exception>
 		public override IExchangeCompanies ReadCompanies()
 		{
-			DICompaniesClass NewCoCompanies = new DICompaniesClass();
+			DICompaniesClass NewCompanies = new DICompaniesClass();
 
 			string FileName = GetFileName("Companies.csv");
 			// An export already on disk is read again instead of asking DI-Regnskap a second time;
@@ -132,7 +132,7 @@ namespace Cyvevia.Utils.Exchange.Modules
 						string[] Columns = Split(Line, 4);
 						// The file columns are number, name, org. no. and client disk, while Add
 						// takes number, org. no., name, client disk, hence the reordering.
-						NewCoCompanies.Add(Columns[0], Columns[2], Columns[1], Columns[3]);
+						NewCompanies.Add(Columns[0], Columns[2], Columns[1], Columns[3]);
 					}
 					header = false;
 				}
@@ -142,7 +142,7 @@ namespace Cyvevia.Utils.Exchange.Modules
 				throw new ExchangeException("GetObject feilet for fil " + FileName + ": " + e.Message);
 			}
 
-			return NewCoCompanies;
+			return NewCompanies;
 		}
 
 		/// <summary>

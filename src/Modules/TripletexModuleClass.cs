@@ -16,7 +16,7 @@ namespace Cyvevia.Utils.Exchange.Modules
     /// </summary>
     public class TripletexModuleClass : ExchangeServerModuleClass
     {
-        private const string CustomerToken = "YOUR_CONSUMER_TOKEN";
+        private const string ConsumerToken = "YOUR_CONSUMER_TOKEN";
 
         #region Variables
 
@@ -77,11 +77,11 @@ namespace Cyvevia.Utils.Exchange.Modules
             if (!Connected) {
                 this.Parameters.FromString(Parameters, false);
                 DateTime expirationDate = DateTime.Now.AddDays(1);
-                JObject resp = this.Send("PUT", "/token/session/:create?consumerToken={0}&employeeToken={1}&expirationDate={2}", CustomerToken, this.Parameters.GetString("EmployeeToken", ""), expirationDate.ToXml());
-                JToken billingAccount = resp.SelectToken("value");
-                if (billingAccount != null) {
-                    sessionToken = billingAccount["token"].ToString();
-                    sessionExpirationDate = XmlConvert.ToDateTime(billingAccount["expirationDate"].ToString(), XmlDateTimeSerializationMode.Unspecified);
+                JObject resp = this.Send("PUT", "/token/session/:create?consumerToken={0}&employeeToken={1}&expirationDate={2}", ConsumerToken, this.Parameters.GetString("EmployeeToken", ""), expirationDate.ToXml());
+                JToken session = resp.SelectToken("value");
+                if (session != null) {
+                    sessionToken = session["token"].ToString();
+                    sessionExpirationDate = XmlConvert.ToDateTime(session["expirationDate"].ToString(), XmlDateTimeSerializationMode.Unspecified);
                 } else {
                     // Clears any leftover token before failing, so Connected reports false after a
                     // failed login.
@@ -192,11 +192,11 @@ namespace Cyvevia.Utils.Exchange.Modules
                     JToken voucher = posting.SelectToken("voucher");
                     string voucherNo = voucher["number"].ToString();
                     DateTime date = XmlConvert.ToDateTime(posting["date"].ToString(), XmlDateTimeSerializationMode.Unspecified);
-                    double priceIncludingVat = XmlConvert.ToDouble(posting["amount"].ToString().Replace(',', '.'));
+                    double amount = XmlConvert.ToDouble(posting["amount"].ToString().Replace(',', '.'));
                     string text = posting["description"].ToString();
                     // The period is the calendar month of the posting date, which only lines up
                     // with the fiscal period when the year starts in January.
-                    ExchangeLedgerEntryClass entry = journals.AddLedger(voucherNo, FinancialYear.Year, date.Month, date, accountNo, priceIncludingVat, text) as ExchangeLedgerEntryClass;
+                    ExchangeLedgerEntryClass entry = journals.AddLedger(voucherNo, FinancialYear.Year, date.Month, date, accountNo, amount, text) as ExchangeLedgerEntryClass;
                     // Tries every cost unit path on each posting. Only department, project and
                     // product are requested in the fields, so the others are normally absent and
                     // get skipped.

@@ -27,20 +27,20 @@ namespace Cyvevia.Utils.Exchange.Modules
 			get { return base.ActiveCompany; }
 			set
 			{
-				TwentyFourSevenOfficeCompanyClass company1 = base.ActiveCompany as TwentyFourSevenOfficeCompanyClass;
-				TwentyFourSevenOfficeCompanyClass company2 = value as TwentyFourSevenOfficeCompanyClass;
+				TwentyFourSevenOfficeCompanyClass CurrentCompany = base.ActiveCompany as TwentyFourSevenOfficeCompanyClass;
+				TwentyFourSevenOfficeCompanyClass NewCompany = value as TwentyFourSevenOfficeCompanyClass;
 				// Switches identity whenever either company is not a TwentyFourSevenOffice company
 				// or the ids differ. A null value, or another kind of company, switches no identity
 				// and leaves no active company.
-				if (company1 == null || company2 == null || (company1 != null && value != null && !company1.Id.Equals(company2.Id)))
+				if (CurrentCompany == null || NewCompany == null || (CurrentCompany != null && value != null && !CurrentCompany.Id.Equals(NewCompany.Id)))
 				{
 					// The identity is switched on the server before the caches are cleared, so
 					// later reads return the new company's data.
-					if (company2 != null)
-						new TwentyFourSevenOffice.Authenticate.Authenticate { CookieContainer = CookieContainer }.SetIdentityById(company2.Id);
+					if (NewCompany != null)
+						new TwentyFourSevenOffice.Authenticate.Authenticate { CookieContainer = CookieContainer }.SetIdentityById(NewCompany.Id);
 					this.Balances.Clear();
 					this.FinancialYears = null;
-					base.ActiveCompany = company2;
+					base.ActiveCompany = NewCompany;
 				}
 			}
 		}
@@ -162,14 +162,14 @@ namespace Cyvevia.Utils.Exchange.Modules
 				// 2019-12-31 as the opening balance and 2020-12-31 as the closing one.
 				for (int i = FinancialYear.Year - 1; i <= FinancialYear.Year; i++)
 				{
-					TwentyFourSevenOffice.BalanceService.Balance[] Balances2;
-					if (!this.Balances.TryGetValue(i, out Balances2))
+					TwentyFourSevenOffice.BalanceService.Balance[] YearBalances;
+					if (!this.Balances.TryGetValue(i, out YearBalances))
 					{
 						BalanceParameters.Date = new System.DateTime(i, 12, 31);
-						Balances2 = BalanceService.GetBalances(BalanceParameters);
-						this.Balances.Add(i, Balances2);
+						YearBalances = BalanceService.GetBalances(BalanceParameters);
+						this.Balances.Add(i, YearBalances);
 					}
-					foreach (TwentyFourSevenOffice.BalanceService.Balance Balance in Balances2)
+					foreach (TwentyFourSevenOffice.BalanceService.Balance Balance in YearBalances)
 					{
 						Interfaces.IExchangeBalance ExchangeBalance = Balances.Find(FinancialYear.Year, Balance.AccountNumber.ToString());
 						// An account found in only one of the two years keeps 0.0 on the other
@@ -255,8 +255,8 @@ namespace Cyvevia.Utils.Exchange.Modules
 		{
 			System.Security.Cryptography.MD5CryptoServiceProvider MD5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
 			string Result = "";
-			foreach (byte Char in MD5.ComputeHash(System.Text.Encoding.Unicode.GetBytes(Password)))
-				Result += Char.ToString("X2").ToLower();
+			foreach (byte HashByte in MD5.ComputeHash(System.Text.Encoding.Unicode.GetBytes(Password)))
+				Result += HashByte.ToString("X2").ToLower();
 			return Result;
 		}
 

@@ -275,18 +275,18 @@ namespace Cyvevia.Utils.Exchange.Modules
                     {
                         // AccountID is the internal ID, resolved to an account number through the
                         // cached accounts; lines on unknown or hidden accounts are dropped.
-                        int acctoNo = XmlConvert.ToInt32(jel["AccountID"].ToString());
+                        int accountId = XmlConvert.ToInt32(jel["AccountID"].ToString());
 
-                        var acc = accounts.Find(acctoNo);
+                        var acc = accounts.Find(accountId);
 
                         if (acc != null)
                         {
                             var date = XmlConvert.ToDateTime(jel["FinancialDate"].ToString(), XmlDateTimeSerializationMode.Unspecified);
                             var amount = XmlConvert.ToDouble(jel["Amount"].ToString().Replace(',', '.'));
-                            var itext = jel["Description"].ToString();
+                            var lineText = jel["Description"].ToString();
 
                             // The period is taken as the month of FinancialDate.
-                            ExchangeLedgerEntryClass jel2 = journals.AddLedger(journalNo, FinancialYear.Year, date.Month, date, acc.AccountNo, amount, itext) as ExchangeLedgerEntryClass;
+                            ExchangeLedgerEntryClass ledger = journals.AddLedger(journalNo, FinancialYear.Year, date.Month, date, acc.AccountNo, amount, lineText) as ExchangeLedgerEntryClass;
 
                             // A line without Dimensions, or with Dimensions null, has no objects.
                             var dims = jel["Dimensions"] as JObject;
@@ -299,7 +299,7 @@ namespace Cyvevia.Utils.Exchange.Modules
                                 
                                 if (dim != null && dim.Type != JTokenType.Null)
                                 {
-                                    jel2.Add(dimensionIds[i], dim.ToString());
+                                    ledger.Add(dimensionIds[i], dim.ToString());
                                 }
                             }
                         }

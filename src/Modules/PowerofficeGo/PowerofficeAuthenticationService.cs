@@ -152,14 +152,14 @@ namespace Cyvevia.Utils.Exchange.Modules.PowerofficeGo
         /// Posts a form body and deserialises the response as an AccessTokenDto. Any supplied
         /// headers are added to the request's own.
         /// </summary>
-        private AccessTokenDto HttpPost(string uri, string requestDetails, System.Net.WebHeaderCollection hearHeaderCollection = null)
+        private AccessTokenDto HttpPost(string uri, string requestDetails, System.Net.WebHeaderCollection headerCollection = null)
         {
             var http = WebRequest.Create(uri);
             http.ContentType = @"application/x-www-form-urlencoded";
             http.Method = @"POST";
 
-            if (hearHeaderCollection != null)
-                http.Headers.Add(hearHeaderCollection);
+            if (headerCollection != null)
+                http.Headers.Add(headerCollection);
 
             //Prepare the body of the request.
             var postBytes = Encoding.ASCII.GetBytes(requestDetails);
