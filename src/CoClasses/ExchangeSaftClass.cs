@@ -454,9 +454,9 @@ namespace Cyvevia.Utils.Exchange.CoClasses
                         newAccount.AccountNo = SaftXmlReader.GetStr(node, xnAccountID, false).Split(':')[0];
                         newAccount.Name = SaftXmlReader.GetStr(node, xnAccountDescription, false);
                         // The account type is taken from the account number alone, not from the
-                        // file's AccountType element: 0 when IsBalanceAccount is true, otherwise
-                        // 1.
-                        newAccount.AccountType = (ExchangeAccountType)(ExchangeAccountClass.IsBalanceAccount(newAccount.AccountNo) ? 0 : 1);
+                        // file's AccountType element: Balance when IsBalanceAccount is true,
+                        // otherwise Income.
+                        newAccount.AccountType = ExchangeAccountClass.IsBalanceAccount(newAccount.AccountNo) ? ExchangeAccountType.Balance : ExchangeAccountType.Income;
                     }
                 }
             }

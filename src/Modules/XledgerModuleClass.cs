@@ -213,9 +213,9 @@ namespace Cyvevia.Utils.Exchange.Modules
                 BasicHttpBinding exportBinding = GetBinding();
                 // The limits are raised to the maximum because ledger exports for a whole year can
                 // exceed WCF's default 64 KB message size.
-                exportBinding.MaxBufferPoolSize = 2147483647;
+                exportBinding.MaxBufferPoolSize = Int32.MaxValue;
                 exportBinding.MaxBufferSize = Int32.MaxValue;
-                exportBinding.MaxReceivedMessageSize = 2147483647;
+                exportBinding.MaxReceivedMessageSize = Int32.MaxValue;
                 exportBinding.ReaderQuotas.MaxStringContentLength = Int32.MaxValue;
                 exportBinding.ReaderQuotas.MaxArrayLength = Int32.MaxValue;
                 // A value of 0 or below leaves the WCF default timeouts unchanged. Example: 300

@@ -60,7 +60,7 @@ namespace Cyvevia.Utils.Exchange.Modules.PowerofficeGo
                 }
             }
 
-            _accessTokenRenewer = new Timer(OnTokenExpiredCallback, null, TimeSpan.FromMinutes(RefreshTokenDuration), TimeSpan.FromMilliseconds(-1));
+            _accessTokenRenewer = new Timer(OnTokenExpiredCallback, null, TimeSpan.FromMinutes(RefreshTokenDuration), Timeout.InfiniteTimeSpan);
         }
 
         /// <summary>
@@ -120,8 +120,8 @@ namespace Cyvevia.Utils.Exchange.Modules.PowerofficeGo
 
 
         /// <summary>
-        /// Renews the tokens and then schedules one more run after RefreshTokenDuration minutes. A
-        /// period of -1 ms makes the timer fire once, not repeatedly.
+        /// Renews the tokens and then schedules one more run after RefreshTokenDuration minutes. An
+        /// infinite period makes the timer fire once, not repeatedly.
         /// </summary>
         private void OnTokenExpiredCallback(object stateInfo)
         {
@@ -137,7 +137,7 @@ namespace Cyvevia.Utils.Exchange.Modules.PowerofficeGo
             {
                 try
                 {
-                    _accessTokenRenewer.Change(TimeSpan.FromMinutes(RefreshTokenDuration), TimeSpan.FromMilliseconds(-1));
+                    _accessTokenRenewer.Change(TimeSpan.FromMinutes(RefreshTokenDuration), Timeout.InfiniteTimeSpan);
                 }
                 catch (Exception e)
                 {
