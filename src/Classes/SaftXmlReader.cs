@@ -113,8 +113,7 @@ namespace Cyvevia.Utils.Exchange.Classes
                 try
                 {
                     // Any parse failure is swallowed here and handled by the Required check below.
-                    DateTime value = XmlConvert.ToDateTime(str, XmlDateTimeSerializationMode.Local);
-                    return value;
+                    return XmlConvert.ToDateTime(str, XmlDateTimeSerializationMode.Local);
                 }
                 catch
                 {

@@ -207,7 +207,7 @@ namespace Cyvevia.Utils.Exchange.Modules
 
 				foreach(TwentyFourSevenOffice.TransactionService.Transaction Transaction in TransactionService.GetTransactions(TransactionSearchParameters))
 				{
-					CoClasses.ExchangeLedgerEntryClass LedgerEntry = Journals.AddLedger(Transaction.SequenceNo.ToString(), FinancialYear.Year, (int)Transaction.Period, Transaction.Date, Transaction.AccountNo.ToString(), (double)Transaction.Amount, Transaction.Comment) as CoClasses.ExchangeLedgerEntryClass;
+					CoClasses.ExchangeLedgerEntryClass LedgerEntry = Journals.AddLedger(Transaction.SequenceNo.ToString(), FinancialYear.Year, Transaction.Period, Transaction.Date, Transaction.AccountNo.ToString(), (double)Transaction.Amount, Transaction.Comment) as CoClasses.ExchangeLedgerEntryClass;
 					foreach (TwentyFourSevenOffice.TransactionService.Dimension Dimension in Transaction.Dimensions)
 						LedgerEntry.Add(Dimension.TypeId.ToString(), Dimension.Value);
 				}

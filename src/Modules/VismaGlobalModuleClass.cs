@@ -36,7 +36,7 @@ namespace Cyvevia.Utils.Exchange.Modules
                 {
                     while (reader.Read())
                     {
-                        string dbname = reader.GetString(0).ToString();
+                        string dbname = reader.GetString(0);
                         // The part before "globaldata" is the company id. Its leading digits
                         // become the company number and the rest becomes the short name. For
                         // example, "12AcmeGLOBALData" gives cid "12Acme", fys "12" and snm "Acme".

@@ -173,8 +173,7 @@ namespace Cyvevia.Utils.Exchange.Modules.PowerofficeGo
             using (var response = http.GetResponse())
             {
                 var serializer = new DataContractJsonSerializer(typeof(AccessTokenDto));
-                var accessToken = ((AccessTokenDto)serializer.ReadObject(response.GetResponseStream()));
-                return accessToken;
+                return (AccessTokenDto)serializer.ReadObject(response.GetResponseStream());
             }
         }
     }
